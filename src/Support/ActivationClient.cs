@@ -11,7 +11,7 @@ namespace Support
         private static string GetEncryptedMachineID(string uid)
         {
             string mid = LicenseManager.Identity.GetComputerName();
-            string constr = AppState.prefix;
+            string constr = ProductInfo.prefix;
             string sep = StringResources.GetString(14627);
             string strDataToEncrypt = constr + sep + uid + sep + mid;
 
@@ -49,7 +49,7 @@ namespace Support
                 string respfromweb = "";
                 try
                 {
-                    string postdata = AppState.serverUrl + "?p=" + encryptedparameters + "&m=bbb";
+                    string postdata = ProductInfo.serverUrl + "?p=" + encryptedparameters + "&m=bbb";
 
                     Uri weburi = new System.Uri(postdata);
 
@@ -93,13 +93,13 @@ namespace Support
                     ZIPSelfExtractorMaker.frmWellaro.Instance.Cursor = null;
                     ZIPSelfExtractorMaker.frmWellaro.Instance.Enabled = true;
 
-                    AppState.ShowMessage("This is a limited development version that will work for 14 days. Please note that distribution of these programs result in automatic license termination.");
+                    ProductInfo.ShowMessage("This is a limited development version that will work for 14 days. Please note that distribution of these programs result in automatic license termination.");
                 }
                 else
                 {
                     if (respfromweb.Trim() == string.Empty)
                     {
-                        AppState.ShowMessage("Error 1081: Unknown/Unhandled Error.");
+                        ProductInfo.ShowMessage("Error 1081: Unknown/Unhandled Error.");
                         return false;
                     }
                     if (respfromweb.ToUpper().StartsWith("FALSE"))
@@ -140,13 +140,13 @@ namespace Support
                         {
                             ZIPSelfExtractorMaker.frmWellaro.Instance.Cursor = null;
                             ZIPSelfExtractorMaker.frmWellaro.Instance.Enabled = true;
-                            AppState.ShowMessage("Error 1033: Internal Error. Response from activation server is not consistent with this machine.");
+                            ProductInfo.ShowMessage("Error 1033: Internal Error. Response from activation server is not consistent with this machine.");
                             return false;
                         }
 
                         ZIPSelfExtractorMaker.frmWellaro.Instance.Cursor = null;
                         ZIPSelfExtractorMaker.frmWellaro.Instance.Enabled = true;
-                        AppState.ShowMessage("Product Features have been successfully Activated.");
+                        ProductInfo.ShowMessage("Product Features have been successfully Activated.");
                         return true;
                     }
                 }

@@ -195,5 +195,16 @@ namespace Support
         public static void Initialize()
         {
         }
+
+        /// <summary>
+        /// This computer's identity as the activation request names it.
+        /// </summary>
+        public static class Identity
+        {
+            public static string GetComputerName()
+            {
+                return System.Environment.MachineName;
+            }
+        }
     }
 }

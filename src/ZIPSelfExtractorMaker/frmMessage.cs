@@ -69,3 +69,15 @@ namespace ZIPSelfExtractorMaker {
 		}
 	}
 }
+
+namespace ZIPSelfExtractorMaker {
+	/// <summary>
+	/// The error form: frmMessage with its title and message.
+	/// </summary>
+	public class frmError : frmMessage {
+		public frmError(string title, string message) {
+			lblMsg.Text = title;
+			txtMsg.Text = message;
+		}
+	}
+}
