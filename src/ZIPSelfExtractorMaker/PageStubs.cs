@@ -9,6 +9,12 @@ namespace ZIPSelfExtractorMaker
         public CheckBox chkEncrypt = new CheckBox(), chkAskForPassword = new CheckBox(), chkRunAdmin = new CheckBox(), chkShowExtractorGUI = new CheckBox(), chkShowOperationCompletedMessage = new CheckBox();
         public ComboBox cmbEncryptionAlgorithm = new ComboBox();
         public TextBox txtPassword = new TextBox();
+        public ucPassword()
+        {
+            // Contract with issue 5: the items are DotNetZip EncryptionAlgorithm names.
+            cmbEncryptionAlgorithm.Items.AddRange(new object[] { "PkzipWeak", "WinZipAes128", "WinZipAes256" });
+            cmbEncryptionAlgorithm.SelectedIndex = 2;
+        }
     }
     public class ucDesign : UserControl
     {
@@ -40,7 +46,8 @@ namespace ZIPSelfExtractorMaker
     {
         public DataGridView dgFiles = new DataGridView();
         public ToolStripDropDownButton tsdbAddFile = new ToolStripDropDownButton(), tsdbAddFolder = new ToolStripDropDownButton(), tsdbImportList = new ToolStripDropDownButton();
-        public void AddFile(string path) { }
-        public void AddFolder(string path) { }
+        public ucFilesFolders() { dgFiles.Columns.Add("colFullFilePath", "File or folder"); }
+        public void AddFile(string path) { dgFiles.Rows.Add(path); }
+        public void AddFolder(string path) { dgFiles.Rows.Add(path); }
     }
 }
