@@ -317,12 +317,13 @@ namespace Support
                         }
                     }
                     languageNode.AppendChild(languageCommandsAfterNode);
-                    // Shortcut rows here come from the main ucShortcuts panel. Each language node
-                    // gets the same filter as the top-level shortcut list.
+                    // Shortcut rows here come from the language's own page in lstShortcuts. Each
+                    // language node gets the same filter as the top-level shortcut list.
                     System.Xml.XmlNode languageShortcutsNode = document.CreateElement(Support.StringResources.GetString(3516));
-                    for (int i = 0; i < ZIPSelfExtractorMaker.frmMain.Instance.ucShortcuts.fplCommandsBefore.Controls.Count; i++)
+                    ZIPSelfExtractorMaker.ucShortcuts languageShortcuts = ZIPSelfExtractorMaker.frmMain.Instance.lstShortcuts[languageIndex - 1];
+                    for (int i = 0; i < languageShortcuts.fplCommandsBefore.Controls.Count; i++)
                     {
-                        ZIPSelfExtractorMaker.ucShortcut shortcut = ZIPSelfExtractorMaker.frmMain.Instance.ucShortcuts.fplCommandsBefore.Controls[i] as ZIPSelfExtractorMaker.ucShortcut;
+                        ZIPSelfExtractorMaker.ucShortcut shortcut = languageShortcuts.fplCommandsBefore.Controls[i] as ZIPSelfExtractorMaker.ucShortcut;
                         if (shortcut.rdFileShortcut.Checked && shortcut.txtTargetPath.Text.Trim() != string.Empty || shortcut.rdURLShortcut.Checked && shortcut.txtURL.Text != string.Empty)
                         {
                             node = document.CreateElement(Support.StringResources.GetString(13068));
@@ -505,6 +506,7 @@ namespace Support
             }
             node = document.FirstChild.SelectSingleNode(Support.StringResources.GetString(14259));
             ZIPSelfExtractorMaker.frmMain.Instance.ucInput.rdOpenZIP.Checked = node.InnerText == bool.TrueString;
+            ZIPSelfExtractorMaker.frmMain.Instance.ucInput.rdCreateNewZIP.Checked = node.InnerText != bool.TrueString;
             node = document.FirstChild.SelectSingleNode(Support.StringResources.GetString(14292));
             ZIPSelfExtractorMaker.frmMain.Instance.ucInput.txtZIPFile.Text = node.InnerText;
             node = document.FirstChild.SelectSingleNode(Support.StringResources.GetString(14319));

@@ -34,17 +34,25 @@ namespace ZIPSelfExtractorMaker
 
             if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                // The wizard is reset before loading, so the project's values land on freshly
-                // created pages.
-                frmMain_Load(null, null);
-
-                bool ReadViewFormOk = ProjectXml.LoadProject(openFileDialog1.FileName);
-
-                // Moves past step 0 so that the file step is added or removed to match the loaded
-                // project. validSteps still runs first, and the move is cancelled if the input
-                // page fails validation.
-                this.btnContinue_Click(null, null);
+                OpenProject(openFileDialog1.FileName);
             }
+        }
+
+        /// <summary>
+        /// Opens a project file, for File > Open and for the Input page's "open project" choice.
+        /// </summary>
+        private void OpenProject(string fileName)
+        {
+            // The wizard is reset before loading, so the project's values land on freshly
+            // created pages.
+            frmMain_Load(null, null);
+
+            bool ReadViewFormOk = ProjectXml.LoadProject(fileName);
+
+            // Moves past step 0 so that the file step is added or removed to match the loaded
+            // project. validSteps still runs first, and the move is cancelled if the input
+            // page fails validation.
+            this.btnContinue_Click(null, null);
         }
 
         /// <summary>

@@ -309,6 +309,13 @@ namespace ZIPSelfExtractorMaker
                 return;
             }
 
+            // Leaving the Input page with "open project" opens that project as File > Open does.
+            if (this.isOption1 == 0 && this.ucInput.rdOpenProject.Checked == true)
+            {
+                OpenProject(this.ucInput.txtProject.Text);
+                return;
+            }
+
             // The file step is added or removed only when leaving step 0, so the radio buttons on
             // ucInput decide whether the file page appears.
             this.isOption1 = this.isOption1 + 1;

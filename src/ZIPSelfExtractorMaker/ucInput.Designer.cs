@@ -29,7 +29,7 @@ namespace ZIPSelfExtractorMaker
 		private void btnOpenProject_Click(object sender, EventArgs e)
 		{
 			OpenFileDialog dlg = new OpenFileDialog();
-			dlg.Filter = "Project File (*.ZIP,*.ZPRJ)|*.ZIP;*.ZPRJ";
+			dlg.Filter = "Project File (*.zseform)|*.zseform";
 			if (this.txtProject.Text.Trim() != string.Empty && File.Exists(this.txtProject.Text))
 			{
 				dlg.FileName = this.txtProject.Text;
