@@ -376,7 +376,7 @@ namespace ZIPSelfExtractorMaker
         {
 
             SaveFileDialog sfd = new SaveFileDialog();
-            sfd.Filter = "Formularz|*.txt";
+            sfd.Filter = "Program|*.exe";
             
             if (sfd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
