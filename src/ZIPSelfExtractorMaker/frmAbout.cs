@@ -94,7 +94,8 @@ namespace ZIPSelfExtractorMaker
 
 		private void cmdRegister_Click(object sender, System.EventArgs e)
 		{
-		
+			frmWellaro f=new frmWellaro();
+			f.ShowDialog();
 		}
 
 		/// <summary>
