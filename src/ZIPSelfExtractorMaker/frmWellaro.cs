@@ -40,14 +40,21 @@ namespace ZIPSelfExtractorMaker
 
         /// <summary>
         /// The dialog closes with OK only when the key validates. On failure it stays open with the
-        /// text kept.
+        /// text kept; an error (such as A100, no licence server) is shown to the user.
         /// </summary>
         private void cmdOK_Click(object sender, EventArgs e)
 		{
-			if (ActivationClient.ValidateActivation(txtRegistrationKey.Text))
+			try
 			{
-				DialogResult = DialogResult.OK;
-				Close();
+				if (ActivationClient.ValidateActivation(txtRegistrationKey.Text))
+				{
+					DialogResult = DialogResult.OK;
+					Close();
+				}
+			}
+			catch (Exception ex)
+			{
+				ProductInfo.ShowMessage(ex.Message);
 			}
 		}
 

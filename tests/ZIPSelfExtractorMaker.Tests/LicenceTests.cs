@@ -40,7 +40,7 @@ namespace ZIPSelfExtractorMaker.Tests
         }
 
         [Fact]
-        public void ActivationIsRefusedByTheServerAndFailsWithA100WithoutOne()
+        public void ActivationIsRefusedByTheServerAndShowsA100WithoutOne()
         {
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
@@ -72,9 +72,8 @@ namespace ZIPSelfExtractorMaker.Tests
                 Assert.True(form.Visible);
                 Assert.Equal(DialogResult.None, form.DialogResult);
 
-                Exception error = Assert.Throws<Exception>(() => send.PerformClick());
-                Assert.StartsWith("Error A100", error.Message);
-                Assert.True(form.Enabled);
+                Assert.StartsWith(ProductInfo.AppName + "|Error A100", Assert.Single(Dialogs.Run(() => send.PerformClick())));
+                Assert.True(form.Visible && form.Enabled);
             }
             finally
             {
