@@ -11,7 +11,8 @@ namespace ZIPSelfExtractorMaker.Tests
 {
     /// <summary>
     /// Runs code that may open modal dialogs (message boxes, ShowDialog) and closes each dialog
-    /// that opens, recording its caption and message.
+    /// that opens, recording its caption and message; a dialog that <c>answer</c> answers is not
+    /// recorded.
     /// </summary>
     internal static class Dialogs
     {
@@ -25,12 +26,10 @@ namespace ZIPSelfExtractorMaker.Tests
                 {
                     if (!form.Modal || form.Tag as string == "seen") continue;
                     form.Tag = "seen";
+                    if (answer != null && answer(form)) continue;
                     seen.Add(form.Text + "|" + MessageText(form));
-                    if (answer == null || !answer(form))
-                    {
-                        form.DialogResult = DialogResult.OK;
-                        form.Close();
-                    }
+                    form.DialogResult = DialogResult.OK;
+                    form.Close();
                 }
             };
             timer.Start();
@@ -44,6 +43,35 @@ namespace ZIPSelfExtractorMaker.Tests
                 timer.Dispose();
             }
             return seen;
+        }
+
+        /// <summary>
+        /// Answers a Mono file dialog: types the path into its file name box and presses its
+        /// Open or Save button.
+        /// </summary>
+        public static Func<Form, bool> PickFile(string path)
+        {
+            return form =>
+            {
+                ComboBox name = Find<ComboBox>(form, box => box.DropDownStyle == ComboBoxStyle.DropDown);
+                Button accept = Find<Button>(form, button => button.Text == "Open" || button.Text == "Save");
+                if (name == null || accept == null) return false;
+                name.Text = path;
+                accept.PerformClick();
+                return true;
+            };
+        }
+
+        private static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+        {
+            foreach (Control control in parent.Controls)
+            {
+                T found = control as T;
+                if (found != null && match(found)) return found;
+                found = Find(control, match);
+                if (found != null) return found;
+            }
+            return null;
         }
 
         private static IEnumerable<Form> EnumerateForms()
