@@ -64,11 +64,11 @@ namespace ZIPSelfExtractorMaker
         private void frmMain_Load(object sender, EventArgs e)
         {
             this.lstMain.Items.Clear();
-            this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuBase"));
             var indexInput = this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuInput"));
-            var indexUnzipDirectory = this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuUnzipDirectory"));
             this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuPassword"));
             this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuDesign"));
+            this.lstMain.Items.Add(Localizer.GetLocalizedString("Execute Command"));
+            var indexUnzipDirectory = this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuUnzipDirectory"));
             var indexShortcuts = this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuShortcuts"));
             var indexLanguages = this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuLocalization"));
             var indexFinish = this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuFinishNew"));
@@ -200,7 +200,7 @@ namespace ZIPSelfExtractorMaker
                     {
                         FMain.Controls.Add(lstExecuteCommand[iPosition]);
                     }
-                    else if (iType == 1)
+                    else if (iType == 2)
                     {
                         FMain.Controls.Add(lstShortcuts[iPosition]);
 
@@ -327,7 +327,7 @@ namespace ZIPSelfExtractorMaker
                 }
                 else
                 {
-                    if (this.ucInput.rdCreateNewZIP.Checked == false)
+                    if (this.ucInput.rdCreateNewZIP.Checked == false && this.ucInput.rdOpenProject.Checked == false)
                     {
                         lstMain.Items.RemoveAt(1);
                         StepCount -= 1;

@@ -36,8 +36,12 @@ namespace ZIPSelfExtractorMaker
 			}
 			frmMain.Instance.lstDesign.RemoveAt(this.lstLang.SelectedIndex - 1);
 			frmMain.Instance.lstExecuteCommand.RemoveAt(this.lstLang.SelectedIndex - 1);
-			frmMain.Instance.lstMain.Items.RemoveAt(frmMain.Instance.StepCount + (this.lstLang.SelectedIndex - 1) * 2 + 1);
-			frmMain.Instance.lstMain.Items.RemoveAt(frmMain.Instance.StepCount + (this.lstLang.SelectedIndex - 1) * 2);
+			frmMain.Instance.lstShortcuts.RemoveAt(this.lstLang.SelectedIndex - 1);
+			// The language's three steps start at StepCount - 1, where Finish stood before any
+			// language was added.
+			frmMain.Instance.lstMain.Items.RemoveAt(frmMain.Instance.StepCount + (this.lstLang.SelectedIndex - 1) * 3 + 1);
+			frmMain.Instance.lstMain.Items.RemoveAt(frmMain.Instance.StepCount + (this.lstLang.SelectedIndex - 1) * 3);
+			frmMain.Instance.lstMain.Items.RemoveAt(frmMain.Instance.StepCount + (this.lstLang.SelectedIndex - 1) * 3 - 1);
 			this.lstLang.Items.RemoveAt(this.lstLang.SelectedIndex);
 			if (this.lstLang.Items.Count == 1)
 			{
@@ -69,11 +73,20 @@ namespace ZIPSelfExtractorMaker
 			var index = this.lstLang.Items.Add(item);
 			frmMain.Instance.lstDesign.Add(new ucDesign());
 			frmMain.Instance.lstExecuteCommand.Add(new ucExecuteCommand());
-			frmMain.Instance.lstMain.Items.Insert(frmMain.Instance.lstMain.Items.Count - 1, item + " / " + Localizer.GetLocalizedString("Execute Command"));
-			
-			frmMain.Instance.lstMain.Items.Insert(frmMain.Instance.lstMain.Items.Count - 1, item + " / " + Localizer.GetLocalizedString("Design"));
+			frmMain.Instance.lstShortcuts.Add(new ucShortcuts());
+			this.AddLanguageSteps(item);
 			frmMain.Instance.btnFinish.Enabled = false;
 			frmMain.Instance.btnNext.Enabled = true;
+		}
+		/// <summary>
+		/// Inserts one language's three wizard steps before Finish, in the order UpdatePanels maps
+		/// them onto lstDesign, lstExecuteCommand and lstShortcuts.
+		/// </summary>
+		public void AddLanguageSteps(string item)
+		{
+			frmMain.Instance.lstMain.Items.Insert(frmMain.Instance.lstMain.Items.Count - 1, item + " / " + Localizer.GetLocalizedString("Design"));
+			frmMain.Instance.lstMain.Items.Insert(frmMain.Instance.lstMain.Items.Count - 1, item + " / " + Localizer.GetLocalizedString("Execute Command"));
+			frmMain.Instance.lstMain.Items.Insert(frmMain.Instance.lstMain.Items.Count - 1, item + " / " + Localizer.GetLocalizedString("Shortcuts"));
 		}
 
 		private void ucLocalization_Load(object sender, EventArgs e)
