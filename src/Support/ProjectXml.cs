@@ -685,12 +685,13 @@ namespace Support
                         shortcut.txtURL.Text = shortcutNodes[j].Attributes[Support.StringResources.GetString(13212)].Value;
                         shortcuts.fplCommandsBefore.Controls.Add(shortcut);
                     }
-                    // Added only after every part of the language loaded. An exception above
-                    // leaves the three lists without this language, while lstLang already contains
-                    // its name.
+                    // Added, with the language's wizard steps, only after every part of the
+                    // language loaded. An exception above leaves the three lists without this
+                    // language, while lstLang already contains its name.
                     ZIPSelfExtractorMaker.frmMain.Instance.lstDesign.Add(design);
                     ZIPSelfExtractorMaker.frmMain.Instance.lstExecuteCommand.Add(executeCommand);
                     ZIPSelfExtractorMaker.frmMain.Instance.lstShortcuts.Add(shortcuts);
+                    ZIPSelfExtractorMaker.frmMain.Instance.ucLocalization.AddLanguageSteps(languageName);
                 }
             }
             return true;

@@ -46,32 +46,35 @@ namespace ZIPSelfExtractorMaker.Tests
         }
 
         /// <summary>
-        /// Answers a Mono file dialog: types the path into its file name box and presses its
-        /// Open or Save button.
+        /// Answers a Mono file or folder dialog with the given path, as a user typing or picking
+        /// it, and presses its Open, Save or OK button.
         /// </summary>
         public static Func<Form, bool> PickFile(string path)
         {
-            return form =>
+            // Mono's dialog starts in the desktop folder and refuses to save while it is missing.
+            System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+            return f =>
             {
-                ComboBox name = Find<ComboBox>(form, box => box.DropDownStyle == ComboBoxStyle.DropDown);
-                Button accept = Find<Button>(form, button => button.Text == "Open" || button.Text == "Save");
-                if (name == null || accept == null) return false;
-                name.Text = path;
-                accept.PerformClick();
+                FieldInfo owner = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (owner == null) return false;
+                // Mono's file dialog makes thumbnails of the images in its folder on a thread that
+                // waits on this one; Open deadlocks unless that thread has finished.
+                for (int i = 0; i < 20; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                FolderBrowserDialog folder = owner.GetValue(f) as FolderBrowserDialog;
+                if (folder != null) folder.SelectedPath = path;
+                Control name = null;
+                foreach (Control c in f.Controls)
+                    if (c.GetType() == typeof(ComboBox) && (name == null || c.Location.Y < name.Location.Y)) name = c;
+                if (name != null) name.Text = path;
+                // Pressed after this tick, so that a message box the dialog opens is answered too.
+                foreach (Control c in f.Controls)
+                    if (c is Button && (c.Text == "Open" || c.Text == "Save" || c.Text == "OK")) f.BeginInvoke((Action)((Button)c).PerformClick);
                 return true;
             };
-        }
-
-        private static T Find<T>(Control parent, Func<T, bool> match) where T : Control
-        {
-            foreach (Control control in parent.Controls)
-            {
-                T found = control as T;
-                if (found != null && match(found)) return found;
-                found = Find(control, match);
-                if (found != null) return found;
-            }
-            return null;
         }
 
         private static IEnumerable<Form> EnumerateForms()

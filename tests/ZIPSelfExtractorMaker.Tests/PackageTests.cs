@@ -22,8 +22,6 @@ namespace ZIPSelfExtractorMaker.Tests
         {
             Directory.CreateDirectory(Path.Combine(dir, "folder", "sub"));
             foreach (string name in names) File.WriteAllText(Path.Combine(dir, name), "text of " + name);
-            // Every row of the grid holds a path, as frmMain and ProjectXml expect.
-            form.ucFilesFolders.dgFiles.AllowUserToAddRows = false;
             form.ucFilesFolders.AddFile(Path.Combine(dir, "a.txt"));
             form.ucFilesFolders.AddFile(Path.Combine(dir, "b.txt"));
             form.ucFilesFolders.AddFile(Path.Combine(dir, "c.txt"));
@@ -126,6 +124,7 @@ namespace ZIPSelfExtractorMaker.Tests
             // Without the extractor window the package unpacks by itself into the unzip folder.
             string exe = Path.Combine(dir, "out.exe");
             form.ucUnzipDirectory.txtUnzipDirectory.Text = Path.Combine(dir, "unzipped");
+            form.ucPassword.chkShowExtractorGUI.Checked = false;
             Assert.Empty(Build(exe));
             form.OutputFilepath = exe;
             // Mono loads the extractor's own types before it can load the DotNetZip it carries, so

@@ -64,34 +64,6 @@ namespace ZIPSelfExtractorMaker.Tests
             Application.DoEvents();
         }
 
-        /// <summary>
-        /// Answers a Mono file or folder dialog with the given path, as a user typing or picking it.
-        /// </summary>
-        static Func<Form, bool> Pick(string path)
-        {
-            return f =>
-            {
-                FieldInfo owner = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (owner == null) return false;
-                // Mono's file dialog makes thumbnails of the images in its folder on a thread that
-                // waits on this one; Open deadlocks unless that thread has finished.
-                for (int i = 0; i < 20; i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
-                FolderBrowserDialog folder = owner.GetValue(f) as FolderBrowserDialog;
-                if (folder != null) folder.SelectedPath = path;
-                Control name = null;
-                foreach (Control c in f.Controls)
-                    if (c.GetType() == typeof(ComboBox) && (name == null || c.Location.Y < name.Location.Y)) name = c;
-                if (name != null) name.Text = path;
-                foreach (Control c in f.Controls)
-                    if (c is Button && (c.Text == "Open" || c.Text == "OK")) ((Button)c).PerformClick();
-                return true;
-            };
-        }
-
         [Fact]
         public void NextPrevAndListWalkEveryStepUnderItsLabelAndTheInputChoiceSetsTheFilesStep()
         {
@@ -119,8 +91,6 @@ namespace ZIPSelfExtractorMaker.Tests
             Assert.IsType<ucFilesFolders>(Page);
             form.ucFilesFolders.AddFile(zip);
             Press(form, "btnPrev");
-            form.ucInput.txtProject.Text = zip;
-            form.ucInput.rdOpenProject.Checked = true;
             form.btnNext.PerformClick();
             Assert.Equal(file, form.lstMain.Items[1]);
             Assert.Equal(9, form.lstMain.Items.Count);
@@ -172,9 +142,9 @@ namespace ZIPSelfExtractorMaker.Tests
                 form.ucInput.rdCreateNewZIP.Checked = true;
                 form.btnNext.PerformClick();
                 ucFilesFolders files = form.ucFilesFolders;
-                Dialogs.Run(() => files.tsdbAddFile.PerformButtonClick(), Pick("\"" + a + "\" \"" + b + "\""));
-                Dialogs.Run(() => files.tsdbAddFolder.PerformButtonClick(), Pick(sub));
-                Dialogs.Run(() => files.tsdbImportList.PerformButtonClick(), Pick(list));
+                Dialogs.Run(() => files.tsdbAddFile.PerformButtonClick(), Dialogs.PickFile("\"" + a + "\" \"" + b + "\""));
+                Dialogs.Run(() => files.tsdbAddFolder.PerformButtonClick(), Dialogs.PickFile(sub));
+                Dialogs.Run(() => files.tsdbImportList.PerformButtonClick(), Dialogs.PickFile(list));
                 List<string> rows = new List<string>();
                 foreach (DataGridViewRow row in files.dgFiles.Rows) rows.Add((string)row.Cells[StringResources.GetString(13278)].Value);
                 Assert.Equal(new[] { a, b, sub, sub, a }, rows);
@@ -266,8 +236,8 @@ namespace ZIPSelfExtractorMaker.Tests
             form.ucInput.txtZIPFile.Text = zip;
             Go(2);
             ucDesign page = Assert.IsType<ucDesign>(Page);
-            Press(page, "btnImage", Pick(image));
-            Press(page, "btnIcon", Pick(icon));
+            Press(page, "btnImage", Dialogs.PickFile(image));
+            Press(page, "btnIcon", Dialogs.PickFile(icon));
             Assert.Equal(new Size(20, 10), page.picImage.Image.Size);
             Assert.Equal(image, page.picImage.Tag);
             Assert.NotNull(page.picIcon.Image);
