@@ -43,6 +43,8 @@ namespace ZIPSelfExtractorMaker.Tests
 
         private static frmMain NewMain()
         {
+            // The weekly update check stays quiet: it is not for these tests to reach a server.
+            ZIPSelfExtractorMaker.Properties.Settings.Default.LastVersionCheck = DateTime.Now;
             frmMain form = new frmMain();
             form.Show();
             Application.DoEvents();

@@ -34,6 +34,8 @@ namespace ZIPSelfExtractorMaker.Tests
 
         void Start()
         {
+            // The weekly update check stays quiet: it is not for these tests to reach a server.
+            ZIPSelfExtractorMaker.Properties.Settings.Default.LastVersionCheck = DateTime.Now;
             form = new frmMain();
             form.Show();
             Application.DoEvents();
