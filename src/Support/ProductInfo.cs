@@ -49,7 +49,7 @@ namespace Support
 
         public static void ShowAPIMessage(string message)
         {
-            MessageBox.Show(message, AppName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            ShowMessage(message);
         }
 
         public static void ShowMessage(string message)
