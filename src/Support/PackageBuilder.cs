@@ -35,14 +35,18 @@ namespace Support
                             zip.AddItem(item, Directory.Exists(item) ? Path.GetFileName(item) : "");
                         }
                     }
-                    if (main.ucPassword.chkEncrypt.Checked == true)
+                    if (main.ucPassword.chkAskForPassword.Checked == true)
                     {
                         // Set on each entry, because the ZipFile's own settings do not reach
-                        // entries read from an existing ZIP.
+                        // entries read from an existing ZIP. A password alone gives DotNetZip's
+                        // default algorithm; "encrypt" chooses another.
                         foreach (ZipEntry entry in zip)
                         {
-                            entry.Encryption = (EncryptionAlgorithm)Enum.Parse(typeof(EncryptionAlgorithm), main.ucPassword.cmbEncryptionAlgorithm.SelectedItem.ToString());
                             entry.Password = main.ucPassword.txtPassword.Text;
+                            if (main.ucPassword.chkEncrypt.Checked == true)
+                            {
+                                entry.Encryption = (EncryptionAlgorithm)Enum.Parse(typeof(EncryptionAlgorithm), main.ucPassword.cmbEncryptionAlgorithm.SelectedItem.ToString());
+                            }
                         }
                     }
                     // The extractor shows the archive comment before it extracts.

@@ -11,7 +11,7 @@ namespace Support
     /// </summary>
     internal static class PasswordEncryptor
     {
-        private static readonly byte[] salt = Encoding.ASCII.GetBytes("ZIPSelfExtractorMaker");
+        private static readonly byte[] salt = Encoding.ASCII.GetBytes(StringResources.GetString(10378));
 
         public static string Encrypt(string text, string key)
         {

@@ -333,6 +333,15 @@ namespace Support
                             attribute = document.CreateAttribute(Support.StringResources.GetString(13110));
                             attribute.Value = shortcut.txtTargetPath.Text;
                             node.Attributes.Append(attribute);
+                            attribute = document.CreateAttribute(Support.StringResources.GetString(13131));
+                            attribute.Value = shortcut.txtWorkingDir.Text;
+                            node.Attributes.Append(attribute);
+                            attribute = document.CreateAttribute(Support.StringResources.GetString(12978));
+                            attribute.Value = shortcut.txtArguments.Text;
+                            node.Attributes.Append(attribute);
+                            attribute = document.CreateAttribute(Support.StringResources.GetString(12961));
+                            attribute.Value = shortcut.txtFilename.Text;
+                            node.Attributes.Append(attribute);
                             attribute = document.CreateAttribute(Support.StringResources.GetString(13164));
                             attribute.Value = shortcut.txtDescription.Text;
                             node.Attributes.Append(attribute);
@@ -459,9 +468,9 @@ namespace Support
             for (int i = 0; i < nodes.Count; i++)
             {
                 ZIPSelfExtractorMaker.ucShortcut shortcut = new ZIPSelfExtractorMaker.ucShortcut();
-                // Only the file-shortcut radio is set from the file. A false value leaves it
-                // unchecked.
+                // A false value marks a URL shortcut.
                 shortcut.rdFileShortcut.Checked = nodes[i].Attributes[Support.StringResources.GetString(13085)].Value == bool.TrueString;
+                shortcut.rdURLShortcut.Checked = !shortcut.rdFileShortcut.Checked;
                 shortcut.txtDescription.Text = nodes[i].Attributes[Support.StringResources.GetString(13164)].Value;
                 shortcut.txtHotKey.Text = nodes[i].Attributes[Support.StringResources.GetString(13219)].Value;
                 shortcut.txtWorkingDir.Text = nodes[i].Attributes[Support.StringResources.GetString(13131)].Value;
@@ -674,14 +683,15 @@ namespace Support
                     for (int j = 0; j < shortcutNodes.Count; j++)
                     {
                         ZIPSelfExtractorMaker.ucShortcut shortcut = new ZIPSelfExtractorMaker.ucShortcut();
-                        // Per-language shortcuts restore only type, description, hot key, icon,
-                        // target and URL. Working directory, arguments and file name stay at the
-                        // new control's defaults.
                         shortcut.rdFileShortcut.Checked = shortcutNodes[j].Attributes[Support.StringResources.GetString(13085)].Value == bool.TrueString;
+                        shortcut.rdURLShortcut.Checked = !shortcut.rdFileShortcut.Checked;
                         shortcut.txtDescription.Text = shortcutNodes[j].Attributes[Support.StringResources.GetString(13164)].Value;
                         shortcut.txtHotKey.Text = shortcutNodes[j].Attributes[Support.StringResources.GetString(13219)].Value;
+                        shortcut.txtWorkingDir.Text = shortcutNodes[j].Attributes[Support.StringResources.GetString(13131)].Value;
+                        shortcut.txtArguments.Text = shortcutNodes[j].Attributes[Support.StringResources.GetString(12978)].Value;
                         shortcut.txtIconLocation.Text = shortcutNodes[j].Attributes[Support.StringResources.GetString(13187)].Value;
                         shortcut.txtTargetPath.Text = shortcutNodes[j].Attributes[Support.StringResources.GetString(13110)].Value;
+                        shortcut.txtFilename.Text = shortcutNodes[j].Attributes[Support.StringResources.GetString(12961)].Value;
                         shortcut.txtURL.Text = shortcutNodes[j].Attributes[Support.StringResources.GetString(13212)].Value;
                         shortcuts.fplCommandsBefore.Controls.Add(shortcut);
                     }

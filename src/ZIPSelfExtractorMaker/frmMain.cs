@@ -334,7 +334,7 @@ namespace ZIPSelfExtractorMaker
                 }
                 else
                 {
-                    if (this.ucInput.rdCreateNewZIP.Checked == false && this.ucInput.rdOpenProject.Checked == false)
+                    if (this.ucInput.rdCreateNewZIP.Checked == false)
                     {
                         lstMain.Items.RemoveAt(1);
                         StepCount -= 1;

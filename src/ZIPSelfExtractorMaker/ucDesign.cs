@@ -71,7 +71,7 @@ namespace ZIPSelfExtractorMaker
 			this.lblTitle.AutoSize = true;
 			this.lblTitle.ForeColor = Color.DarkBlue;
 			this.lblTitle.Location = new Point(3, 3);
-			this.lblTitle.Name = "lblTitle";
+			this.lblTitle.Name = StringResources.GetString(19952);
 			this.lblTitle.Text = "Design of the self-extractor";
 			this.lblWindowTitle.AutoSize = true;
 			this.lblWindowTitle.Location = new Point(10, 30);

@@ -118,10 +118,10 @@ namespace ZIPSelfExtractorMaker
 			this.lblTitle.AutoSize = true;
 			this.lblTitle.ForeColor = Color.DarkBlue;
 			this.lblTitle.Location = new Point(3, 3);
-			this.lblTitle.Name = "lblTitle";
+			this.lblTitle.Name = StringResources.GetString(19952);
 			this.lblTitle.Text = "Files and folders";
 			this.lblDescription.Location = new Point(3, 24);
-			this.lblDescription.Name = "lblDescription";
+			this.lblDescription.Name = StringResources.GetString(20409);
 			this.lblDescription.Size = new Size(520, 30);
 			this.lblDescription.Text = "The files and folders that go into the ZIP. The arrow of each button lists the recent ones.";
 			this.toolStrip1.AutoSize = false;
@@ -156,7 +156,7 @@ namespace ZIPSelfExtractorMaker
 			this.dgFiles.RowHeadersVisible = false;
 			this.dgFiles.Size = new Size(522, 313);
 			this.colFullFilePath.HeaderText = "File or folder";
-			this.colFullFilePath.Name = "colFullFilePath";
+			this.colFullFilePath.Name = StringResources.GetString(13278);
 			base.AutoScaleMode = AutoScaleMode.Font;
 			base.Controls.Add(this.dgFiles);
 			base.Controls.Add(this.toolStrip1);

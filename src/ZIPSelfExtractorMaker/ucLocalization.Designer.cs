@@ -86,7 +86,7 @@ namespace ZIPSelfExtractorMaker
 		{
 			frmMain.Instance.lstMain.Items.Insert(frmMain.Instance.lstMain.Items.Count - 1, item + " / " + Localizer.GetLocalizedString("Design"));
 			frmMain.Instance.lstMain.Items.Insert(frmMain.Instance.lstMain.Items.Count - 1, item + " / " + Localizer.GetLocalizedString("Execute Command"));
-			frmMain.Instance.lstMain.Items.Insert(frmMain.Instance.lstMain.Items.Count - 1, item + " / " + Localizer.GetLocalizedString("Shortcuts"));
+			frmMain.Instance.lstMain.Items.Insert(frmMain.Instance.lstMain.Items.Count - 1, item + " / " + Localizer.GetLocalizedString(StringResources.GetString(3516)));
 		}
 
 		private void ucLocalization_Load(object sender, EventArgs e)

@@ -39,7 +39,7 @@ namespace ZIPSelfExtractorMaker
 			this.lblTitle.AutoSize = true;
 			this.lblTitle.ForeColor = Color.DarkBlue;
 			this.lblTitle.Location = new Point(3, 3);
-			this.lblTitle.Name = "lblTitle";
+			this.lblTitle.Name = Support.StringResources.GetString(19952);
 			this.lblTitle.Text = "Password and options";
 			this.chkEncrypt.AutoSize = true;
 			this.chkEncrypt.ForeColor = Color.DarkBlue;

@@ -92,7 +92,7 @@ namespace ZIPSelfExtractorMaker
 			this.txtFilename.Size = new Size(120, 20);
 			this.lblDescription.AutoSize = true;
 			this.lblDescription.Location = new Point(220, 31);
-			this.lblDescription.Name = "lblDescription";
+			this.lblDescription.Name = Support.StringResources.GetString(20409);
 			this.lblDescription.Text = "Description:";
 			this.txtDescription.Location = new Point(296, 28);
 			this.txtDescription.Name = "txtDescription";

@@ -41,7 +41,7 @@ namespace ZIPSelfExtractorMaker
 			this.lblTitle.AutoSize = true;
 			this.lblTitle.ForeColor = Color.DarkBlue;
 			this.lblTitle.Location = new Point(3, 3);
-			this.lblTitle.Name = "lblTitle";
+			this.lblTitle.Name = StringResources.GetString(19952);
 			this.lblTitle.Text = "Unzip folder";
 			this.lblUnzipDirectory.AutoSize = true;
 			this.lblUnzipDirectory.Location = new Point(10, 34);

@@ -22,7 +22,7 @@ namespace ZIPSelfExtractorMaker.Tests
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += delegate
             {
-                foreach (Form form in new List<Form>(EnumerateForms()))
+                foreach (Form form in new List<Form>(OpenForms()))
                 {
                     if (!form.Modal || form.Tag as string == "seen") continue;
                     form.Tag = "seen";
@@ -77,9 +77,19 @@ namespace ZIPSelfExtractorMaker.Tests
             };
         }
 
-        private static IEnumerable<Form> EnumerateForms()
+        public static IEnumerable<Form> OpenForms()
         {
             foreach (Form form in Application.OpenForms) yield return form;
+        }
+
+        public static frmMain ShowMain()
+        {
+            // The weekly update check stays quiet: it is not for the tests to reach a server.
+            ZIPSelfExtractorMaker.Properties.Settings.Default.LastVersionCheck = DateTime.Now;
+            frmMain form = new frmMain();
+            form.Show();
+            Application.DoEvents();
+            return form;
         }
 
         /// <summary>

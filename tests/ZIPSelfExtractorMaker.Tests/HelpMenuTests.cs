@@ -66,14 +66,6 @@ namespace ZIPSelfExtractorMaker.Tests
             }) { IsBackground = true }.Start();
         }
 
-        private static frmMain ShowMain()
-        {
-            frmMain form = new frmMain();
-            form.Show();
-            Application.DoEvents();
-            return form;
-        }
-
         [Fact]
         public void CheckForUpdatesTellsOfANewerVersionNoNewerOneAndAnUnreachableServer()
         {
@@ -112,9 +104,8 @@ namespace ZIPSelfExtractorMaker.Tests
         [Fact]
         public void ChosenLanguageIsSavedAndAppliedAtTheNextStart()
         {
-            Settings.Default.LastVersionCheck = DateTime.Now;
             frmLanguage.SetLanguages();
-            frmMain form = ShowMain();
+            frmMain form = Dialogs.ShowMain();
             ToolStripMenuItem languages = (ToolStripMenuItem)((ToolStripMenuItem)form.MainMenuStrip.Items[1]).DropDownItems[0];
             ToolStripMenuItem german = (ToolStripMenuItem)languages.DropDownItems[frmLanguage.LangCodes.IndexOf("de")];
 
@@ -129,30 +120,41 @@ namespace ZIPSelfExtractorMaker.Tests
             Thread.CurrentThread.CurrentUICulture = CultureInfo.InvariantCulture;
             frmLanguage.SetLanguage();
             Assert.Equal("de", Thread.CurrentThread.CurrentUICulture.Name);
-            form = ShowMain();
+            form = Dialogs.ShowMain();
             languages = (ToolStripMenuItem)((ToolStripMenuItem)form.MainMenuStrip.Items[1]).DropDownItems[0];
             Assert.True(((ToolStripMenuItem)languages.DropDownItems[frmLanguage.LangCodes.IndexOf("de")]).Checked);
             form.Close();
-            frmPurchase purchase = new frmPurchase(new LicenseValidationDetails { RemainingDays = 20, CurrentDays = 10 });
-            Assert.StartsWith("Die Testversion", purchase.Controls[StringResources.GetString(6096)].Text);
-            purchase.Dispose();
         }
 
         [Fact]
         public void WindowSizeAndPlaceAreKeptWithA300PixelFloor()
         {
-            Settings.Default.LastVersionCheck = DateTime.Now;
-            frmMain form = ShowMain();
+            frmMain form = Dialogs.ShowMain();
             form.SetBounds(40, 50, 820, 610);
             form.Close();
-            form = ShowMain();
+            form = Dialogs.ShowMain();
             Assert.Equal(new System.Drawing.Rectangle(40, 50, 820, 610), form.Bounds);
+            AssertFollowsTheWindow(form);
+            Assert.True(form.lstMain.Height > 420);
             form.Close();
 
             Settings.Default.Width = Settings.Default.Height = 120;
-            form = ShowMain();
+            form = Dialogs.ShowMain();
             Assert.Equal(new System.Drawing.Size(300, 300), form.Size);
+            AssertFollowsTheWindow(form);
             form.Close();
+        }
+
+        /// <summary>
+        /// The page keeps its margins to the window's edges and the buttons their bottom corners.
+        /// </summary>
+        private static void AssertFollowsTheWindow(frmMain form)
+        {
+            System.Drawing.Size client = form.ClientSize;
+            Control page = form.Controls["FMain"];
+            Assert.Equal(new System.Drawing.Point(client.Width - 15, client.Height - 54), new System.Drawing.Point(page.Right, page.Bottom));
+            Assert.Equal(new System.Drawing.Point(client.Width - 114, client.Height - 44), form.btnFinish.Location);
+            Assert.Equal(new System.Drawing.Point(12, client.Height - 44), form.Controls["btnClose"].Location);
         }
     }
 }

@@ -61,6 +61,8 @@ namespace ZIPSelfExtractorMaker.Tests
         {
             string exe = Path.Combine(dir, "out.exe");
             form.ucDesign.txtMessageBefore.Text = "Read me first";
+            // "Encrypt" without "ask for a password" stays in the project file only.
+            form.ucPassword.chkEncrypt.Checked = true;
             Assert.Empty(Build(exe));
             AssertHoldsFiles(exe, EncryptionAlgorithm.None, null);
             using (ZipFile zip = ZipFile.Read(exe))
@@ -71,19 +73,19 @@ namespace ZIPSelfExtractorMaker.Tests
         }
 
         [Fact]
-        public void EncryptedPackageNeedsThePasswordForEachAlgorithm()
+        public void PackageAsksForThePasswordWithTheDefaultOrTheChosenAlgorithm()
         {
-            form.ucPassword.chkEncrypt.Checked = true;
+            form.ucPassword.chkAskForPassword.Checked = true;
             form.ucPassword.txtPassword.Text = "secret";
-            foreach (string algorithm in form.ucPassword.cmbEncryptionAlgorithm.Items)
+            foreach (bool encrypt in new[] { false, true })
             {
-                string exe = Path.Combine(dir, algorithm + ".exe");
-                form.ucPassword.cmbEncryptionAlgorithm.SelectedItem = algorithm;
+                string exe = Path.Combine(dir, encrypt + ".exe");
+                form.ucPassword.chkEncrypt.Checked = encrypt;
                 Assert.Empty(Build(exe));
-                AssertHoldsFiles(exe, (EncryptionAlgorithm)Enum.Parse(typeof(EncryptionAlgorithm), algorithm), "secret");
+                AssertHoldsFiles(exe, encrypt ? EncryptionAlgorithm.WinZipAes256 : EncryptionAlgorithm.PkzipWeak, "secret");
                 using (ZipFile zip = ZipFile.Read(exe))
                 {
-                    Assert.Throws<BadPasswordException>(() => zip["a.txt"].Extract(new MemoryStream()));
+                    Assert.Throws<BadPasswordException>(() => zip["a.txt"].ExtractWithPassword(new MemoryStream(), "wrong"));
                 }
             }
         }
@@ -99,6 +101,7 @@ namespace ZIPSelfExtractorMaker.Tests
             }
             form.ucInput.rdOpenZIP.Checked = true;
             form.ucInput.txtZIPFile.Text = source;
+            form.ucPassword.chkAskForPassword.Checked = true;
             form.ucPassword.chkEncrypt.Checked = true;
             form.ucPassword.txtPassword.Text = "secret";
             string exe = Path.Combine(dir, "out.exe");

@@ -32,23 +32,8 @@ namespace ZIPSelfExtractorMaker.Tests
 
         public void Dispose()
         {
-            foreach (Form form in new List<Form>(OpenForms())) form.Dispose();
+            foreach (Form form in new List<Form>(Dialogs.OpenForms())) form.Dispose();
             Directory.Delete(dir, true);
-        }
-
-        private static IEnumerable<Form> OpenForms()
-        {
-            foreach (Form form in Application.OpenForms) yield return form;
-        }
-
-        private static frmMain NewMain()
-        {
-            // The weekly update check stays quiet: it is not for these tests to reach a server.
-            ZIPSelfExtractorMaker.Properties.Settings.Default.LastVersionCheck = DateTime.Now;
-            frmMain form = new frmMain();
-            form.Show();
-            Application.DoEvents();
-            return form;
         }
 
         private static void Call(object target, string handler)
@@ -81,7 +66,7 @@ namespace ZIPSelfExtractorMaker.Tests
         /// </summary>
         private frmMain Filled()
         {
-            frmMain form = NewMain();
+            frmMain form = Dialogs.ShowMain();
             form.ucInput.rdCreateNewZIP.Checked = true;
             form.ucFilesFolders.AddFile(Path.Combine(dir, "a.txt"));
             form.ucFilesFolders.AddFile(Path.Combine(dir, "b.txt"));
@@ -93,7 +78,7 @@ namespace ZIPSelfExtractorMaker.Tests
             form.ucDesign.txtWindowTitle.Text = "Title";
             form.ucDesign.txtMessageBefore.Text = "Before";
             form.ucDesign.txtMessageAfter.Text = "After";
-            form.ucDesign.txtAbout.Text = "About";
+            form.ucDesign.txtAbout.Text = "About us";
             form.ucDesign.txtBrandingText.Text = "Brand";
             form.ucDesign.txtUnzipButton.Text = "Unzip";
             form.ucDesign.rdOKCancel.Checked = true;
@@ -124,6 +109,12 @@ namespace ZIPSelfExtractorMaker.Tests
                 shortcut.rdURLShortcut.Checked = true;
                 shortcut.txtURL.Text = "https://example.com/" + i;
             }
+            form.lstShortcuts[0].btnAddBefore_Click(null, null);
+            ucShortcut german = (ucShortcut)form.lstShortcuts[0].fplCommandsBefore.Controls[1];
+            german.txtTargetPath.Text = "de.exe";
+            german.txtWorkingDir.Text = "C:\\De";
+            german.txtArguments.Text = "/de";
+            german.txtFilename.Text = "Start";
             return form;
         }
 
@@ -131,7 +122,7 @@ namespace ZIPSelfExtractorMaker.Tests
         public void SavedWizardOpensAgainWithEveryPage()
         {
             Menu(Filled(), "tsmSave_Click", project);
-            frmMain form = NewMain();
+            frmMain form = Dialogs.ShowMain();
             Assert.Empty(Menu(form, "tsmOpen_Click", project));
 
             Assert.True(form.ucInput.rdCreateNewZIP.Checked);
@@ -148,7 +139,9 @@ namespace ZIPSelfExtractorMaker.Tests
             Assert.Equal("after.exe", ((ucCommand)form.ucExecuteCommand.fplCommandsAfter.Controls[0]).txtFilename.Text);
             ucShortcut file = (ucShortcut)form.ucShortcuts.fplCommandsBefore.Controls[0];
             Assert.Equal("C:\\Work", file.txtWorkingDir.Text);
-            Assert.Equal("https://example.com/", ((ucShortcut)form.ucShortcuts.fplCommandsBefore.Controls[1]).txtURL.Text);
+            ucShortcut url = (ucShortcut)form.ucShortcuts.fplCommandsBefore.Controls[1];
+            Assert.True(url.rdURLShortcut.Checked);
+            Assert.Equal("https://example.com/", url.txtURL.Text);
 
             Assert.Equal(3, form.ucLocalization.lstLang.Items.Count);
             for (int i = 0; i < 2; i++)
@@ -157,11 +150,30 @@ namespace ZIPSelfExtractorMaker.Tests
                 Assert.True(form.lstDesign[i].rdYesNo.Checked);
                 Assert.Equal("lang" + i + ".exe", ((ucCommand)form.lstExecuteCommand[i].fplCommandsBefore.Controls[0]).txtFilename.Text);
                 // Each language keeps its own shortcuts.
+                Assert.True(((ucShortcut)form.lstShortcuts[i].fplCommandsBefore.Controls[0]).rdURLShortcut.Checked);
                 Assert.Equal("https://example.com/" + i, ((ucShortcut)form.lstShortcuts[i].fplCommandsBefore.Controls[0]).txtURL.Text);
             }
+            ucShortcut german = (ucShortcut)form.lstShortcuts[0].fplCommandsBefore.Controls[1];
+            Assert.True(german.rdFileShortcut.Checked);
+            Assert.Equal(new[] { "de.exe", "C:\\De", "/de", "Start" }, new[] { german.txtTargetPath.Text, german.txtWorkingDir.Text, german.txtArguments.Text, german.txtFilename.Text });
             // The Files step and each language's three steps are in the list again.
             Assert.Equal(9 + 6, form.lstMain.Items.Count);
             Assert.Equal(1, form.lstMain.SelectedIndex);
+
+            // Saved again, the file holds the same shortcut rows.
+            string again = Path.Combine(dir, "project", "again.zseform");
+            Menu(form, "tsmSave_Click", again);
+            Assert.Equal(Shortcuts(project), Shortcuts(again));
+        }
+
+        private static List<string> Shortcuts(string file)
+        {
+            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+            document.Load(file);
+            List<string> rows = new List<string>();
+            foreach (System.Xml.XmlNode row in document.GetElementsByTagName(Support.StringResources.GetString(13068))) rows.Add(row.OuterXml);
+            Assert.Equal(5, rows.Count);
+            return rows;
         }
 
         [Fact]
@@ -169,7 +181,7 @@ namespace ZIPSelfExtractorMaker.Tests
         {
             Menu(Filled(), "tsmSave_Click", project);
             File.Delete(Path.Combine(dir, "b.txt"));
-            frmMain form = NewMain();
+            frmMain form = Dialogs.ShowMain();
             Func<Form, bool> pick = Dialogs.PickFile(project);
             string error = null;
             Dialogs.Run(() => Call(form, "tsmOpen_Click"), f =>
@@ -187,7 +199,7 @@ namespace ZIPSelfExtractorMaker.Tests
         public void InputPageOpenProjectChoiceOpensTheProjectAndNewEmptiesTheWizard()
         {
             Menu(Filled(), "tsmSave_Click", project);
-            frmMain form = NewMain();
+            frmMain form = Dialogs.ShowMain();
             form.ucInput.rdOpenProject.Checked = true;
             form.ucInput.txtProject.Text = project;
             Dialogs.Run(() => form.btnNext.PerformClick());

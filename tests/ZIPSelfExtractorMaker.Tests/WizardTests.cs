@@ -23,22 +23,13 @@ namespace ZIPSelfExtractorMaker.Tests
         {
             Directory.CreateDirectory(dir);
             zip = Temp("in.zip", "");
-            Start();
+            form = Dialogs.ShowMain();
         }
 
         public void Dispose()
         {
             form.Dispose();
             Directory.Delete(dir, true);
-        }
-
-        void Start()
-        {
-            // The weekly update check stays quiet: it is not for these tests to reach a server.
-            ZIPSelfExtractorMaker.Properties.Settings.Default.LastVersionCheck = DateTime.Now;
-            form = new frmMain();
-            form.Show();
-            Application.DoEvents();
         }
 
         string Temp(string name, string text)
@@ -153,7 +144,7 @@ namespace ZIPSelfExtractorMaker.Tests
 
                 form.Close();
                 Settings.Default.Reload();
-                Start();
+                form = Dialogs.ShowMain();
                 form.ucInput.rdCreateNewZIP.Checked = true;
                 form.btnNext.PerformClick();
                 files = form.ucFilesFolders;

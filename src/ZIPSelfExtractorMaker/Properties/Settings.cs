@@ -42,8 +42,8 @@ namespace ZIPSelfExtractorMaker.Properties
         [DefaultSettingValue("")]
         public string Language
         {
-            get { return (string)this["Language"]; }
-            set { this["Language"] = value; }
+            get { return (string)this[Support.StringResources.GetString(13626)]; }
+            set { this[Support.StringResources.GetString(13626)] = value; }
         }
 
         [UserScopedSetting]
