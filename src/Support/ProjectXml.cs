@@ -363,9 +363,9 @@ namespace Support
             // The languages container is always written, even with no items, so the file keeps a
             // fixed set of top-level elements.
             root.AppendChild(languagesNode);
-            // document.OuterXml has no XML declaration, and the text is written in the system's
-            // default ANSI code page. An existing file is overwritten.
-            System.IO.File.WriteAllText(fileName, document.OuterXml, Encoding.Default);
+            // document.OuterXml has no XML declaration, so the text is written in UTF-8, the
+            // encoding LoadProject's XmlDocument then assumes. An existing file is overwritten.
+            System.IO.File.WriteAllText(fileName, document.OuterXml, Encoding.UTF8);
             return true;
         }
 
@@ -564,8 +564,8 @@ namespace Support
             {
                 // The Icon constructor throws for a missing or invalid icon file. Only a bitmap
                 // copy is shown, and the path survives in Tag.
-                System.Drawing.Icon icon = new System.Drawing.Icon(node.InnerText);
-                ZIPSelfExtractorMaker.frmMain.Instance.ucDesign.picIcon.Image = icon.ToBitmap();
+                using (System.Drawing.Icon icon = new System.Drawing.Icon(node.InnerText))
+                    ZIPSelfExtractorMaker.frmMain.Instance.ucDesign.picIcon.Image = icon.ToBitmap();
             }
             // The language list is rebuilt from the file in document order. That order decides
             // which entry becomes language 0.
@@ -629,8 +629,8 @@ namespace Support
                     }
                     else
                     {
-                        System.Drawing.Icon languageIcon = new System.Drawing.Icon(node.InnerText);
-                        design.picIcon.Image = languageIcon.ToBitmap();
+                        using (System.Drawing.Icon languageIcon = new System.Drawing.Icon(node.InnerText))
+                            design.picIcon.Image = languageIcon.ToBitmap();
                     }
                     ZIPSelfExtractorMaker.ucExecuteCommand executeCommand = new ZIPSelfExtractorMaker.ucExecuteCommand();
                     // Both panels are cleared before loading, so only rows from the file, or the

@@ -97,22 +97,20 @@ namespace ZIPSelfExtractorMaker
                     node = doc.CreateElement("Command");
 
                     XmlAttribute attr = doc.CreateAttribute("Filename");
-                    // These attribute values go through SecurityElement.Escape before they are
-                    // assigned. The per-language command and shortcut attributes further down are
-                    // assigned as raw text.
-                    attr.Value = Project.XmlEncode(uccmd.txtFilename.Text);
+                    // Attribute values are assigned as raw text; the XML writer escapes them.
+                    attr.Value = uccmd.txtFilename.Text;
                     node.Attributes.Append(attr);
 
                     attr = doc.CreateAttribute("Arguments");
-                    attr.Value = Project.XmlEncode(uccmd.txtArguments.Text);
+                    attr.Value = uccmd.txtArguments.Text;
                     node.Attributes.Append(attr);
 
                     attr = doc.CreateAttribute("HideWindow");
-                    attr.Value = Project.XmlEncode(uccmd.chkHideWindow.Checked.ToString());
+                    attr.Value = uccmd.chkHideWindow.Checked.ToString();
                     node.Attributes.Append(attr);
 
                     attr = doc.CreateAttribute("WaitForExit");
-                    attr.Value = Project.XmlEncode(uccmd.chkWaitForExit.Checked.ToString());
+                    attr.Value = uccmd.chkWaitForExit.Checked.ToString();
                     node.Attributes.Append(attr);
 
                     node2.AppendChild(node);
@@ -129,19 +127,19 @@ namespace ZIPSelfExtractorMaker
                     node = doc.CreateElement("Command");
 
                     XmlAttribute attr = doc.CreateAttribute("Filename");
-                    attr.Value = Project.XmlEncode(uccmd.txtFilename.Text);
+                    attr.Value = uccmd.txtFilename.Text;
                     node.Attributes.Append(attr);
 
                     attr = doc.CreateAttribute("Arguments");
-                    attr.Value = Project.XmlEncode(uccmd.txtArguments.Text);
+                    attr.Value = uccmd.txtArguments.Text;
                     node.Attributes.Append(attr);
 
                     attr = doc.CreateAttribute("HideWindow");
-                    attr.Value = Project.XmlEncode(uccmd.chkHideWindow.Checked.ToString());
+                    attr.Value = uccmd.chkHideWindow.Checked.ToString();
                     node.Attributes.Append(attr);
 
                     attr = doc.CreateAttribute("WaitForExit");
-                    attr.Value = Project.XmlEncode(uccmd.chkWaitForExit.Checked.ToString());
+                    attr.Value = uccmd.chkWaitForExit.Checked.ToString();
                     node.Attributes.Append(attr);
 
                     node3.AppendChild(node);
@@ -161,11 +159,11 @@ namespace ZIPSelfExtractorMaker
                     node = doc.CreateElement("Shortcut");
 
                     XmlAttribute attr = doc.CreateAttribute("FileShortcut");
-                    attr.Value = Project.XmlEncode(uccmd.rdFileShortcut.Checked.ToString());
+                    attr.Value = uccmd.rdFileShortcut.Checked.ToString();
                     node.Attributes.Append(attr);
 
                     attr = doc.CreateAttribute("TargetPath");
-                    attr.Value = Project.XmlEncode(uccmd.txtTargetPath.Text);
+                    attr.Value = uccmd.txtTargetPath.Text;
                     node.Attributes.Append(attr);
 
                     // Like the unzip folder, this trims one trailing backslash in the text box
@@ -174,31 +172,31 @@ namespace ZIPSelfExtractorMaker
                         uccmd.txtWorkingDir.Text = uccmd.txtWorkingDir.Text.Substring(0, uccmd.txtWorkingDir.Text.Length-1);
 
                     attr = doc.CreateAttribute("WorkingDirectory");
-                    attr.Value = Project.XmlEncode(uccmd.txtWorkingDir.Text);
+                    attr.Value = uccmd.txtWorkingDir.Text;
                     node.Attributes.Append(attr);
 
                     attr = doc.CreateAttribute("Arguments");
-                    attr.Value = Project.XmlEncode(uccmd.txtArguments.Text);
+                    attr.Value = uccmd.txtArguments.Text;
                     node.Attributes.Append(attr);
 
                     attr = doc.CreateAttribute("Filename");
-                    attr.Value = Project.XmlEncode(uccmd.txtFilename.Text);
+                    attr.Value = uccmd.txtFilename.Text;
                     node.Attributes.Append(attr);
 
                     attr = doc.CreateAttribute("Description");
-                    attr.Value = Project.XmlEncode(uccmd.txtDescription.Text);
+                    attr.Value = uccmd.txtDescription.Text;
                     node.Attributes.Append(attr);
 
                     attr = doc.CreateAttribute("IconLocation");
-                    attr.Value = Project.XmlEncode(uccmd.txtIconLocation.Text);
+                    attr.Value = uccmd.txtIconLocation.Text;
                     node.Attributes.Append(attr);
 
                     attr = doc.CreateAttribute("URL");
-                    attr.Value = Project.XmlEncode(uccmd.txtURL.Text);
+                    attr.Value = uccmd.txtURL.Text;
                     node.Attributes.Append(attr);
 
                     attr = doc.CreateAttribute("HotKey");
-                    attr.Value = Project.XmlEncode(uccmd.txtHotKey.Text);
+                    attr.Value = uccmd.txtHotKey.Text;
                     node.Attributes.Append(attr);
 
                     node5.AppendChild(node);
@@ -394,12 +392,11 @@ namespace ZIPSelfExtractorMaker
                     n.AppendChild(node7);
                     
                     XmlNode node8 = doc.CreateElement("Shortcuts");
-                    // Per-language shortcuts are read from the main frmMain.Instance.ucShortcuts
-                    // panel, not from a per-language list. Every language element therefore gets
-                    // the same shortcut set.
-                    for (int j = 0; j < frmMain.Instance.ucShortcuts.fplCommandsBefore.Controls.Count; j++)
+                    // Per-language shortcuts are read from the language's own entry in lstShortcuts.
+                    ucShortcuts shortcutsLang = frmMain.Instance.lstShortcuts[i - 1];
+                    for (int j = 0; j < shortcutsLang.fplCommandsBefore.Controls.Count; j++)
                     {
-                        ucShortcut uccmd = frmMain.Instance.ucShortcuts.fplCommandsBefore.Controls[j] as ucShortcut;
+                        ucShortcut uccmd = shortcutsLang.fplCommandsBefore.Controls[j] as ucShortcut;
                         if ((uccmd.rdFileShortcut.Checked && uccmd.txtTargetPath.Text.Trim() != String.Empty) || (uccmd.rdURLShortcut.Checked && uccmd.txtURL.Text != ""))
                         {
                             node6 = doc.CreateElement("Shortcut");
@@ -435,9 +432,9 @@ namespace ZIPSelfExtractorMaker
                 }
             }
             root.AppendChild(node4);
-            // Writes with Encoding.Default, which is the machine's ANSI code page. No XML
-            // declaration naming that encoding is written into the file.
-            File.WriteAllText(filepath, doc.OuterXml, Encoding.Default);
+            // Writes UTF-8, the encoding Load's XmlDocument assumes when no XML declaration names
+            // one.
+            File.WriteAllText(filepath, doc.OuterXml, Encoding.UTF8);
             return true;
         }
 
@@ -632,13 +629,15 @@ namespace ZIPSelfExtractorMaker
             frmMain.Instance.ucDesign.picImage.Tag = node.InnerText;
             if (node.InnerText != String.Empty)
                 frmMain.Instance.ucDesign.picImage.Image = Image.FromFile(node.InnerText);
+            else
+                frmMain.Instance.ucDesign.picImage.Image = null;
 
             node = doc.FirstChild.SelectSingleNode("./Icon");
             frmMain.Instance.ucDesign.picIcon.Tag = node.InnerText;
             if (node.InnerText != String.Empty)
             {
-                System.Drawing.Icon icon = new System.Drawing.Icon(node.InnerText);
-                frmMain.Instance.ucDesign.picIcon.Image =  icon.ToBitmap();
+                using (System.Drawing.Icon icon = new System.Drawing.Icon(node.InnerText))
+                    frmMain.Instance.ucDesign.picIcon.Image =  icon.ToBitmap();
             }
 
 
@@ -646,6 +645,9 @@ namespace ZIPSelfExtractorMaker
             // Save writes them only under Languages, so the order matches the list box.
             nodelist = doc.FirstChild.SelectNodes("//Language");
             frmMain.Instance.ucLocalization.lstLang.Items.Clear();
+            frmMain.Instance.lstDesign.Clear();
+            frmMain.Instance.lstExecuteCommand.Clear();
+            frmMain.Instance.lstShortcuts.Clear();
             for (int i = 0; i < nodelist.Count; i++)
             {
                 string name = nodelist[i].Attributes["Description"].Value;
@@ -700,8 +702,8 @@ namespace ZIPSelfExtractorMaker
                     }
                     else
                     {
-                        System.Drawing.Icon icon = new System.Drawing.Icon(node.InnerText);
-                        UCD.picIcon.Image = icon.ToBitmap();
+                        using (System.Drawing.Icon icon = new System.Drawing.Icon(node.InnerText))
+                            UCD.picIcon.Image = icon.ToBitmap();
                     }
 
                     //commands before
@@ -749,10 +751,8 @@ namespace ZIPSelfExtractorMaker
                     shortcutsLang.fplCommandsBefore.Controls.Clear();
                     xn = n.SelectSingleNode("./Shortcuts");
                     nl = xn.SelectNodes("./Shortcut");
-                    // When the list is empty, the blank row is added through the main shortcut
-                    // panel's handler, not through shortcutsLang.
                     if (nl.Count == 0)
-                        frmMain.Instance.ucShortcuts.btnAddBefore_Click(null, null);
+                        shortcutsLang.btnAddBefore_Click(null, null);
                     for (int j = 0; j < nl.Count; j++)
                     {
                         ucShortcut uccmd = new ucShortcut();

@@ -142,8 +142,10 @@ namespace ZIPSelfExtractorMaker
         /// </summary>
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmAbout frm = new frmAbout();
-            frm.ShowDialog();
+            using (frmAbout frm = new frmAbout())
+            {
+                frm.ShowDialog();
+            }
         }
 
         /// <summary>

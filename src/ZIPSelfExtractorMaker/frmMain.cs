@@ -334,7 +334,7 @@ namespace ZIPSelfExtractorMaker
                 }
                 else
                 {
-                    if (this.ucInput.rdCreateNewZIP.Checked == false)
+                    if (this.ucInput.rdCreateNewZIP.Checked == false && this.ucInput.rdOpenProject.Checked == false)
                     {
                         lstMain.Items.RemoveAt(1);
                         StepCount -= 1;
@@ -377,7 +377,7 @@ namespace ZIPSelfExtractorMaker
 
         /// <summary>
         /// The package is built when the user reaches the finish step, not when Finish is pressed.
-        /// If the save dialog is cancelled, the wizard steps back one.
+        /// If the save dialog is cancelled or the build fails, the wizard steps back one.
         /// </summary>
         private void btnSaveForm()
         {
@@ -392,9 +392,12 @@ namespace ZIPSelfExtractorMaker
                bool BuildOk = PackageBuilder.BuildPackage(sfd.FileName);
 
                // The finish page is added directly here because UpdatePanels reaches this method
-               // without adding a page of its own.
-               this.FMain.Controls.Add(this.ucFinish);
-               return;
+               // without adding a page of its own. A failed build steps back as a cancel does.
+               if (BuildOk)
+               {
+                  this.FMain.Controls.Add(this.ucFinish);
+                  return;
+               }
             }
 
             this.isOption1 = this.isOption1 - 1;

@@ -29,7 +29,8 @@ namespace ZIPSelfExtractorMaker
 			dlg.Filter = "Icon Files (*.ico)|*.ico";
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{
-				this.picIcon.Image = new Icon(dlg.FileName).ToBitmap();
+				using (Icon icon = new Icon(dlg.FileName))
+					this.picIcon.Image = icon.ToBitmap();
 				this.picIcon.Tag = dlg.FileName;
 			}
 		}

@@ -74,6 +74,7 @@ namespace ZIPSelfExtractorMaker
 							if (arrPath[index].ToLower().EndsWith(".zip"))
 							{
 								this.txtZIPFile.Text = arrPath[index];
+								this.rdOpenZIP.Checked = true;
 							}
 						}
 					}

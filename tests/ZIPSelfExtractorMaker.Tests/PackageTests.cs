@@ -110,7 +110,7 @@ namespace ZIPSelfExtractorMaker.Tests
         }
 
         [Fact]
-        public void MissingFileOrUnreadableZipIsReportedAndWritesNoPackage()
+        public void MissingFileOrUnreadableZipIsReportedWritesNoPackageAndStepsBack()
         {
             string exe = Path.Combine(dir, "out.exe");
             File.Delete(Path.Combine(dir, "b.txt"));
@@ -119,6 +119,14 @@ namespace ZIPSelfExtractorMaker.Tests
             form.ucInput.txtZIPFile.Text = Path.Combine(dir, "a.txt");
             Assert.Single(Build(exe));
             Assert.False(File.Exists(exe));
+            // Reached through the wizard, a failed build steps back instead of showing Finish.
+            frmMain main = Dialogs.ShowMain();
+            main.ucInput.txtZIPFile.Text = form.ucInput.txtZIPFile.Text;
+            int finish = main.lstMain.Items.Count - 1;
+            Assert.Single(Dialogs.Run(() => main.lstMain.SelectedIndex = finish, Dialogs.PickFile(exe)));
+            Assert.Equal(finish - 1, main.lstMain.SelectedIndex);
+            Assert.Null(main.ucFinish.Parent);
+            main.Dispose();
         }
 
         [Fact]
