@@ -11,7 +11,7 @@ namespace ZIPSelfExtractorMaker
     {
         public CustomForm()
         {
-            this.Icon = Resources2.document_into;
+            this.Icon = Resources.document_into;
             this.Font = new Font("Microsoft Sans Serif", 8.25F);
         }
     }

@@ -186,14 +186,14 @@ namespace ZIPSelfExtractorMaker
             // 
             this.picIcon.BackColor = System.Drawing.Color.White;
             this.picIcon.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.picIcon.Image = Resources2.bullet_ball_glass_blue;
+            this.picIcon.Image = Resources.bullet_ball_glass_blue;
             resources.ApplyResources(this.picIcon, "picIcon");
             this.picIcon.Name = "picIcon";
             this.picIcon.TabStop = false;
             // 
             // cmdOK
             // 
-            this.cmdOK.Image = Resources2.exit;
+            this.cmdOK.Image = Resources.exit;
             resources.ApplyResources(this.cmdOK, "cmdOK");
             this.cmdOK.Name = "cmdOK";
             this.cmdOK.UseVisualStyleBackColor = true;
@@ -223,7 +223,7 @@ namespace ZIPSelfExtractorMaker
             this.cmdPurchase.BackColor = System.Drawing.Color.Gold;
             resources.ApplyResources(this.cmdPurchase, "cmdPurchase");
             this.cmdPurchase.ForeColor = System.Drawing.Color.DarkBlue;
-            this.cmdPurchase.Image = Resources2.cart_icon_b_24;
+            this.cmdPurchase.Image = Resources.cart_icon_b_24;
             this.cmdPurchase.Name = "cmdPurchase";
             this.cmdPurchase.UseVisualStyleBackColor = false;
             this.cmdPurchase.Click += new System.EventHandler(this.cmdPurchase_Click);
@@ -237,7 +237,7 @@ namespace ZIPSelfExtractorMaker
             // 
             // cmdRegister
             // 
-            this.cmdRegister.Image = Resources2.key1;
+            this.cmdRegister.Image = Resources.key1;
             resources.ApplyResources(this.cmdRegister, "cmdRegister");
             this.cmdRegister.Name = "cmdRegister";
             this.cmdRegister.UseVisualStyleBackColor = true;

@@ -73,7 +73,7 @@ namespace ZIPSelfExtractorMaker
             // btnClose
             // 
             resources.ApplyResources(this.btnClose, "btnClose");
-            this.btnClose.Image = global::Support.Resources2.exit;
+            this.btnClose.Image = global::Support.Resources.exit;
             this.btnClose.Name = "btnClose";
             this.btnClose.UseVisualStyleBackColor = true;
             this.btnClose.Click += new System.EventHandler(this.frmMain_Exit);
@@ -81,7 +81,7 @@ namespace ZIPSelfExtractorMaker
             // btnPrev
             // 
             resources.ApplyResources(this.btnPrev, "btnPrev");
-            this.btnPrev.Image = global::Support.Resources2.arrow_left_blue;
+            this.btnPrev.Image = global::Support.Resources.arrow_left_blue;
             this.btnPrev.Name = "btnPrev";
             this.btnPrev.UseVisualStyleBackColor = true;
             this.btnPrev.Click += new System.EventHandler(this.btnPrev_Click);
@@ -89,7 +89,7 @@ namespace ZIPSelfExtractorMaker
             // btnNext
             // 
             resources.ApplyResources(this.btnNext, "btnNext");
-            this.btnNext.Image = global::Support.Resources2.arrow_right_blue;
+            this.btnNext.Image = global::Support.Resources.arrow_right_blue;
             this.btnNext.Name = "btnNext";
             this.btnNext.UseVisualStyleBackColor = true;
             this.btnNext.Click += new System.EventHandler(this.btnContinue_Click);
@@ -97,7 +97,7 @@ namespace ZIPSelfExtractorMaker
             // btnFinish
             // 
             resources.ApplyResources(this.btnFinish, "btnFinish");
-            this.btnFinish.Image = global::Support.Resources2.flash;
+            this.btnFinish.Image = global::Support.Resources.flash;
             this.btnFinish.Name = "btnFinish";
             this.btnFinish.UseVisualStyleBackColor = true;
             this.btnFinish.Click += new System.EventHandler(this.btnFinish_Click);
@@ -129,21 +129,21 @@ namespace ZIPSelfExtractorMaker
             // 
             // tsmNew
             // 
-            this.tsmNew.Image = global::Support.Resources2.document_plain_new;
+            this.tsmNew.Image = global::Support.Resources.document_plain_new;
             this.tsmNew.Name = "tsmNew";
             resources.ApplyResources(this.tsmNew, "tsmNew");
             this.tsmNew.Click += new System.EventHandler(this.tsmNew_Click);
             // 
             // tsmOpen
             // 
-            this.tsmOpen.Image = global::Support.Resources2.folder;
+            this.tsmOpen.Image = global::Support.Resources.folder;
             this.tsmOpen.Name = "tsmOpen";
             resources.ApplyResources(this.tsmOpen, "tsmOpen");
             this.tsmOpen.Click += new System.EventHandler(this.tsmOpen_Click);
             // 
             // tsmSave
             // 
-            this.tsmSave.Image = global::Support.Resources2.disk_blue;
+            this.tsmSave.Image = global::Support.Resources.disk_blue;
             this.tsmSave.Name = "tsmSave";
             resources.ApplyResources(this.tsmSave, "tsmSave");
             this.tsmSave.Click += new System.EventHandler(this.tsmSave_Click);
@@ -155,7 +155,7 @@ namespace ZIPSelfExtractorMaker
             // 
             // tsmExit
             // 
-            this.tsmExit.Image = global::Support.Resources2.exit;
+            this.tsmExit.Image = global::Support.Resources.exit;
             this.tsmExit.Name = "tsmExit";
             resources.ApplyResources(this.tsmExit, "tsmExit");
             this.tsmExit.Click += new System.EventHandler(this.tsmExit_Click);
@@ -196,7 +196,7 @@ namespace ZIPSelfExtractorMaker
             // 
             // helpWebSiteToolStripMenuItem
             // 
-            this.helpWebSiteToolStripMenuItem.Image = global::Support.Resources2.help2;
+            this.helpWebSiteToolStripMenuItem.Image = global::Support.Resources.help2;
             this.helpWebSiteToolStripMenuItem.Name = "helpWebSiteToolStripMenuItem";
             resources.ApplyResources(this.helpWebSiteToolStripMenuItem, "helpWebSiteToolStripMenuItem");
             this.helpWebSiteToolStripMenuItem.Click += new System.EventHandler(this.helpWebSiteToolStripMenuItem_Click);
@@ -210,7 +210,7 @@ namespace ZIPSelfExtractorMaker
             // 
             // videoTutorialsToolStripMenuItem
             // 
-            this.videoTutorialsToolStripMenuItem.Image = global::Support.Resources2.youtube_32;
+            this.videoTutorialsToolStripMenuItem.Image = global::Support.Resources.youtube_32;
             this.videoTutorialsToolStripMenuItem.Name = "videoTutorialsToolStripMenuItem";
             resources.ApplyResources(this.videoTutorialsToolStripMenuItem, "videoTutorialsToolStripMenuItem");
             this.videoTutorialsToolStripMenuItem.Click += new System.EventHandler(this.videoTutorialsToolStripMenuItem_Click);
@@ -241,14 +241,14 @@ namespace ZIPSelfExtractorMaker
             // 
             // twitterToolStripMenuItem
             // 
-            this.twitterToolStripMenuItem.Image = global::Support.Resources2.twitter_24;
+            this.twitterToolStripMenuItem.Image = global::Support.Resources.twitter_24;
             this.twitterToolStripMenuItem.Name = "twitterToolStripMenuItem";
             resources.ApplyResources(this.twitterToolStripMenuItem, "twitterToolStripMenuItem");
             this.twitterToolStripMenuItem.Click += new System.EventHandler(this.twitterToolStripMenuItem_Click);
             // 
             // websiteToolStripMenuItem
             // 
-            this.websiteToolStripMenuItem.Image = global::Support.Resources2.earth;
+            this.websiteToolStripMenuItem.Image = global::Support.Resources.earth;
             this.websiteToolStripMenuItem.Name = "websiteToolStripMenuItem";
             resources.ApplyResources(this.websiteToolStripMenuItem, "websiteToolStripMenuItem");
             this.websiteToolStripMenuItem.Click += new System.EventHandler(this.websiteToolStripMenuItem_Click);

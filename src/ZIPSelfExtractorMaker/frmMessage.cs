@@ -51,7 +51,7 @@ namespace ZIPSelfExtractorMaker {
 // OKButton2
 // 
 			resources.ApplyResources(OKButton2, "c71eee29c69d7d727319a1583ab5d0b52");
-			OKButton2.Image = Support.Resources2.check;
+			OKButton2.Image = Support.Resources.check;
 			OKButton2.Name = "c71eee29c69d7d727319a1583ab5d0b52";
 			OKButton2.UseVisualStyleBackColor = true;
 			OKButton2.Click += new System.EventHandler(this.OKButton2_Click);

@@ -310,7 +310,7 @@ namespace ZIPSelfExtractorMaker
             // 
             // btnWellaroNews
             // 
-            this.btnWellaroNews.Image = ((System.Drawing.Image)(Resources2.exit));
+            this.btnWellaroNews.Image = ((System.Drawing.Image)(Resources.exit));
             resources.ApplyResources(this.btnWellaroNews, StringResources.GetString(1066));
             this.btnWellaroNews.Name = StringResources.GetString(1066);
             this.btnWellaroNews.UseVisualStyleBackColor = true;
@@ -318,7 +318,7 @@ namespace ZIPSelfExtractorMaker
             // 
             // btnWellaroOther
             // 
-            this.btnWellaroOther.Image = ((System.Drawing.Image)(Resources2.key1));
+            this.btnWellaroOther.Image = ((System.Drawing.Image)(Resources.key1));
             resources.ApplyResources(this.btnWellaroOther, StringResources.GetString(908));
             this.btnWellaroOther.Name = StringResources.GetString(908);
             this.btnWellaroOther.UseVisualStyleBackColor = true;
@@ -347,7 +347,7 @@ namespace ZIPSelfExtractorMaker
             // buttonCanclel
             // 
             resources.ApplyResources(this.buttonCanclel, StringResources.GetString(786));
-            this.buttonCanclel.Image = ((System.Drawing.Image)(Resources2.arrow_right_blue));
+            this.buttonCanclel.Image = ((System.Drawing.Image)(Resources.arrow_right_blue));
             this.buttonCanclel.Name = StringResources.GetString(786);
             this.buttonCanclel.UseVisualStyleBackColor = true;
             this.buttonCanclel.Click += new System.EventHandler(this.buttonCanclel_Click);
@@ -357,7 +357,7 @@ namespace ZIPSelfExtractorMaker
             this.buttonBuyFullVersion.BackColor = System.Drawing.Color.Gold;
             resources.ApplyResources(this.buttonBuyFullVersion, StringResources.GetString(868));
             this.buttonBuyFullVersion.ForeColor = System.Drawing.Color.DarkBlue;
-            this.buttonBuyFullVersion.Image = ((System.Drawing.Image)(Resources2.cart_icon_b_24));
+            this.buttonBuyFullVersion.Image = ((System.Drawing.Image)(Resources.cart_icon_b_24));
             this.buttonBuyFullVersion.Name = StringResources.GetString(868);
             this.buttonBuyFullVersion.UseVisualStyleBackColor = false;
             this.buttonBuyFullVersion.Click += new System.EventHandler(this.buttonBuyFullVersion_Click);

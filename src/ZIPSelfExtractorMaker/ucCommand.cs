@@ -56,7 +56,7 @@ namespace ZIPSelfExtractorMaker
 			this.txtFilename.Location = new Point(74, 3);
 			this.txtFilename.Name = "txtFilename";
 			this.txtFilename.Size = new Size(296, 20);
-			this.btnBrowse.Image = Resources2.folder;
+			this.btnBrowse.Image = Resources.folder;
 			this.btnBrowse.Location = new Point(374, 1);
 			this.btnBrowse.Name = "btnBrowse";
 			this.btnBrowse.Size = new Size(62, 24);

@@ -154,7 +154,7 @@ namespace ZIPSelfExtractorMaker
 			this.picImage.Size = new Size(110, 110);
 			this.picImage.SizeMode = PictureBoxSizeMode.Zoom;
 			this.picImage.TabStop = false;
-			this.btnImage.Image = Resources2.folder;
+			this.btnImage.Image = Resources.folder;
 			this.btnImage.Location = new Point(176, 286);
 			this.btnImage.Name = "btnImage";
 			this.btnImage.Size = new Size(85, 26);
@@ -172,7 +172,7 @@ namespace ZIPSelfExtractorMaker
 			this.picIcon.Size = new Size(64, 64);
 			this.picIcon.SizeMode = PictureBoxSizeMode.Zoom;
 			this.picIcon.TabStop = false;
-			this.btnIcon.Image = Resources2.folder;
+			this.btnIcon.Image = Resources.folder;
 			this.btnIcon.Location = new Point(410, 286);
 			this.btnIcon.Name = "btnIcon";
 			this.btnIcon.Size = new Size(85, 26);

@@ -61,7 +61,7 @@ namespace ZIPSelfExtractorMaker
             // 
             resources.ApplyResources(this.btnDelBefore, StringResources.GetString(20633));
             this.btnDelBefore.ForeColor = System.Drawing.Color.Black;
-            this.btnDelBefore.Image = Resources2.delete;
+            this.btnDelBefore.Image = Resources.delete;
             this.btnDelBefore.Name = StringResources.GetString(20633);
             this.btnDelBefore.UseVisualStyleBackColor = true;
             this.btnDelBefore.Click += new System.EventHandler(this.btnDelBefore_Click);
@@ -70,7 +70,7 @@ namespace ZIPSelfExtractorMaker
             // 
             resources.ApplyResources(this.btnAddBefore, StringResources.GetString(20664));
             this.btnAddBefore.ForeColor = System.Drawing.Color.Black;
-            this.btnAddBefore.Image = Resources2.add;
+            this.btnAddBefore.Image = Resources.add;
             this.btnAddBefore.Name = StringResources.GetString(20664);
             this.btnAddBefore.UseVisualStyleBackColor = true;
             this.btnAddBefore.Click += new System.EventHandler(this.btnAddBefore_Click);
@@ -94,7 +94,7 @@ namespace ZIPSelfExtractorMaker
             // 
             resources.ApplyResources(this.btnDelAfter, StringResources.GetString(20743));
             this.btnDelAfter.ForeColor = System.Drawing.Color.Black;
-            this.btnDelAfter.Image = Resources2.delete;
+            this.btnDelAfter.Image = Resources.delete;
             this.btnDelAfter.Name = StringResources.GetString(20743);
             this.btnDelAfter.UseVisualStyleBackColor = true;
             this.btnDelAfter.Click += new System.EventHandler(this.btnDelAfter_Click);
@@ -103,7 +103,7 @@ namespace ZIPSelfExtractorMaker
             // 
             resources.ApplyResources(this.btnAddAfter, StringResources.GetString(20772));
             this.btnAddAfter.ForeColor = System.Drawing.Color.Black;
-            this.btnAddAfter.Image = Resources2.add;
+            this.btnAddAfter.Image = Resources.add;
             this.btnAddAfter.Name = StringResources.GetString(20772);
             this.btnAddAfter.UseVisualStyleBackColor = true;
             this.btnAddAfter.Click += new System.EventHandler(this.btnAddAfter_Click);
@@ -115,7 +115,7 @@ namespace ZIPSelfExtractorMaker
             // 
             // btnCopyCommand
             // 
-            this.btnCopyCommand.Image = Resources2.copy;
+            this.btnCopyCommand.Image = Resources.copy;
             resources.ApplyResources(this.btnCopyCommand, StringResources.GetString(20828));
             this.btnCopyCommand.Name = StringResources.GetString(20828);
             this.btnCopyCommand.UseVisualStyleBackColor = true;

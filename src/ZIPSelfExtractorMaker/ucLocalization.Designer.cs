@@ -144,12 +144,12 @@ namespace ZIPSelfExtractorMaker
 			this.chkAutoSelectLang.ForeColor = Color.DarkBlue;
 			this.chkAutoSelectLang.Name = "chkAutoSelectLang";
 			this.chkAutoSelectLang.UseVisualStyleBackColor = true;
-			this.btnRemove.Image = Resources2.delete;
+			this.btnRemove.Image = Resources.delete;
 			resources.ApplyResources(this.btnRemove, "btnRemove");
 			this.btnRemove.Name = "btnRemove";
 			this.btnRemove.UseVisualStyleBackColor = true;
 			this.btnRemove.Click += new EventHandler(this.btnRemove_Click);
-			this.btnAdd.Image = Resources2.add;
+			this.btnAdd.Image = Resources.add;
 			resources.ApplyResources(this.btnAdd, "btnAdd");
 			this.btnAdd.Name = "btnAdd";
 			this.btnAdd.UseVisualStyleBackColor = true;

@@ -71,7 +71,7 @@ namespace ZIPSelfExtractorMaker
 			this.grpBefore.TabStop = false;
 			this.grpBefore.Text = StringResources.GetString(3516);
 			this.btnDelBefore.ForeColor = Color.Black;
-			this.btnDelBefore.Image = Resources2.delete;
+			this.btnDelBefore.Image = Resources.delete;
 			this.btnDelBefore.Location = new Point(482, 52);
 			this.btnDelBefore.Name = StringResources.GetString(20633);
 			this.btnDelBefore.Size = new Size(36, 30);
@@ -79,7 +79,7 @@ namespace ZIPSelfExtractorMaker
 			this.btnDelBefore.UseVisualStyleBackColor = true;
 			this.btnDelBefore.Click += new EventHandler(this.btnDelBefore_Click);
 			this.btnAddBefore.ForeColor = Color.Black;
-			this.btnAddBefore.Image = Resources2.add;
+			this.btnAddBefore.Image = Resources.add;
 			this.btnAddBefore.Location = new Point(482, 18);
 			this.btnAddBefore.Name = StringResources.GetString(20664);
 			this.btnAddBefore.Size = new Size(36, 30);

@@ -50,7 +50,7 @@ namespace ZIPSelfExtractorMaker
 			this.txtUnzipDirectory.Location = new Point(10, 56);
 			this.txtUnzipDirectory.Name = "txtUnzipDirectory";
 			this.txtUnzipDirectory.Size = new Size(420, 20);
-			this.btnBrowse.Image = Resources2.folder;
+			this.btnBrowse.Image = Resources.folder;
 			this.btnBrowse.Location = new Point(438, 53);
 			this.btnBrowse.Name = "btnBrowse";
 			this.btnBrowse.Size = new Size(85, 26);
