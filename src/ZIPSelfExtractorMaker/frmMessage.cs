@@ -6,11 +6,11 @@ namespace ZIPSelfExtractorMaker {
 		private System.ComponentModel.IContainer components;
 		public System.Windows.Forms.Label lblMsg;
 		public System.Windows.Forms.RichTextBox txtMsg;
-		private System.Windows.Forms.Button OKButton2;
+		private System.Windows.Forms.Button OKButton;
 		public frmMessage() {
 			this.InitializeComponent();
 		}
-		private void OKButton2_Click(object sender, System.EventArgs e) {
+		private void OKButton_Click(object sender, System.EventArgs e) {
 			// Set before Close so that a caller of ShowDialog receives OK rather than Cancel.
 			DialogResult = System.Windows.Forms.DialogResult.OK;
 			try {
@@ -32,7 +32,7 @@ namespace ZIPSelfExtractorMaker {
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMessage));
 			lblMsg = new System.Windows.Forms.Label();
 			txtMsg = new System.Windows.Forms.RichTextBox();
-			OKButton2 = new System.Windows.Forms.Button();
+			OKButton = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 // 
 // lblMsg
@@ -48,19 +48,19 @@ namespace ZIPSelfExtractorMaker {
 			txtMsg.ReadOnly = true;
 			txtMsg.TabStop = false;
 // 
-// OKButton2
+// OKButton
 // 
-			resources.ApplyResources(OKButton2, "c71eee29c69d7d727319a1583ab5d0b52");
-			OKButton2.Image = Support.Resources.check;
-			OKButton2.Name = "c71eee29c69d7d727319a1583ab5d0b52";
-			OKButton2.UseVisualStyleBackColor = true;
-			OKButton2.Click += new System.EventHandler(this.OKButton2_Click);
+			resources.ApplyResources(OKButton, "OKButton");
+			OKButton.Image = Support.Resources.check;
+			OKButton.Name = "OKButton";
+			OKButton.UseVisualStyleBackColor = true;
+			OKButton.Click += new System.EventHandler(this.OKButton_Click);
 // 
 // frmMessage
 // 
-			this.AcceptButton = OKButton2;
+			this.AcceptButton = OKButton;
 			resources.ApplyResources(this, "$this");
-			this.Controls.Add(OKButton2);
+			this.Controls.Add(OKButton);
 			this.Controls.Add(txtMsg);
 			this.Controls.Add(lblMsg);
 			this.Name = "frmMessage";
