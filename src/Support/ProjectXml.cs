@@ -87,11 +87,9 @@ namespace Support
                     attribute = document.CreateAttribute(Support.StringResources.GetString(12997));
                     attribute.Value = command.chkHideWindow.Checked.ToString();
                     node.Attributes.Append(attribute);
-                    // Same shape as the other attributes. The separate variable only holds the
-                    // wait flag before it is appended.
-                    System.Xml.XmlAttribute waitAttribute = document.CreateAttribute(Support.StringResources.GetString(13018));
-                    waitAttribute.Value = command.chkWaitForExit.Checked.ToString();
-                    node.Attributes.Append(waitAttribute);
+                    attribute = document.CreateAttribute(Support.StringResources.GetString(13018));
+                    attribute.Value = command.chkWaitForExit.Checked.ToString();
+                    node.Attributes.Append(attribute);
                     commandsBeforeNode.AppendChild(node);
                 }
             }
@@ -114,9 +112,9 @@ namespace Support
                     attribute = document.CreateAttribute(Support.StringResources.GetString(12997));
                     attribute.Value = command.chkHideWindow.Checked.ToString();
                     node.Attributes.Append(attribute);
-                    System.Xml.XmlAttribute waitAttribute = document.CreateAttribute(Support.StringResources.GetString(13018));
-                    waitAttribute.Value = command.chkWaitForExit.Checked.ToString();
-                    node.Attributes.Append(waitAttribute);
+                    attribute = document.CreateAttribute(Support.StringResources.GetString(13018));
+                    attribute.Value = command.chkWaitForExit.Checked.ToString();
+                    node.Attributes.Append(attribute);
                     commandsAfterNode.AppendChild(node);
                 }
             }
@@ -310,9 +308,9 @@ namespace Support
                             attribute = document.CreateAttribute(Support.StringResources.GetString(12997));
                             attribute.Value = command.chkHideWindow.Checked.ToString();
                             node.Attributes.Append(attribute);
-                            System.Xml.XmlAttribute waitAttribute = document.CreateAttribute(Support.StringResources.GetString(13018));
-                            waitAttribute.Value = command.chkWaitForExit.Checked.ToString();
-                            node.Attributes.Append(waitAttribute);
+                            attribute = document.CreateAttribute(Support.StringResources.GetString(13018));
+                            attribute.Value = command.chkWaitForExit.Checked.ToString();
+                            node.Attributes.Append(attribute);
                             languageCommandsAfterNode.AppendChild(node);
                         }
                     }

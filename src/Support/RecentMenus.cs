@@ -67,7 +67,7 @@ namespace Support
             int i = 0;
             while ((i < nll.Count) && (i <= 12))
             {
-                ToolStripItem itm = ZIPSelfExtractorMaker.frmMain.Instance.ucFilesFolders.tsdbAddFile.DropDownItems.Add(nll[i]);
+                ZIPSelfExtractorMaker.frmMain.Instance.ucFilesFolders.tsdbAddFile.DropDownItems.Add(nll[i]);
                 strfiles += nll[i] + "|";
                 i++;
             }
@@ -127,7 +127,7 @@ namespace Support
             int i = 0;
             while ((i < nll.Count) && (i <= 12))
             {
-                ToolStripItem itm = ZIPSelfExtractorMaker.frmMain.Instance.ucFilesFolders.tsdbAddFolder.DropDownItems.Add(nll[i]);
+                ZIPSelfExtractorMaker.frmMain.Instance.ucFilesFolders.tsdbAddFolder.DropDownItems.Add(nll[i]);
                 strfiles += nll[i] + "|";
                 i++;
             }

@@ -47,7 +47,7 @@ namespace ZIPSelfExtractorMaker
             // created pages.
             frmMain_Load(null, null);
 
-            bool ReadViewFormOk = ProjectXml.LoadProject(fileName);
+            ProjectXml.LoadProject(fileName);
 
             // Moves past step 0 so that the file step is added or removed to match the loaded
             // project. validSteps still runs first, and the move is cancelled if the input
@@ -84,7 +84,7 @@ namespace ZIPSelfExtractorMaker
                     sPasswordEncrypted = PasswordEncryptor.Encrypt(Instance.ucPassword.txtPassword.Text, sSalt);
                 }                
 
-                bool SaveFileOk = ProjectXml.SaveProject(saveFileDialog.FileName, sEncrypt, sPasswordEncrypted);
+                ProjectXml.SaveProject(saveFileDialog.FileName, sEncrypt, sPasswordEncrypted);
             }
         }
 
@@ -102,23 +102,23 @@ namespace ZIPSelfExtractorMaker
         /// </summary>
         private void youtubeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process proc = Process.Start(DeveloperInfo.URLYouTube);
+            Process.Start(DeveloperInfo.URLYouTube);
         }
         private void facebookToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The product link is URL-encoded because it is appended as a query value to the share
             // address.
-            Process proc = Process.Start(DeveloperInfo.URLFaceBook + HttpUtility.UrlEncode(ProductInfo.uzipMakerLink));
+            Process.Start(DeveloperInfo.URLFaceBook + HttpUtility.UrlEncode(ProductInfo.uzipMakerLink));
         }
 
         private void twitterToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process proc = Process.Start(DeveloperInfo.URLTweeter);
+            Process.Start(DeveloperInfo.URLTweeter);
         }
 
         private void websiteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process proc = Process.Start(DeveloperInfo.URLMyWebsite);
+            Process.Start(DeveloperInfo.URLMyWebsite);
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace ZIPSelfExtractorMaker
         /// </summary>
         private void videoTutorialsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process proc = Process.Start(@"https://videos.zipselfextractor.example/playlist");
+            Process.Start(@"https://videos.zipselfextractor.example/playlist");
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace ZIPSelfExtractorMaker
         /// </summary>
         private void reportAnIssueToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process proc = Process.Start(@"https://support.zipselfextractor.example/tickets/new/");
+            Process.Start(@"https://support.zipselfextractor.example/tickets/new/");
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace ZIPSelfExtractorMaker
 
                 // The first 25 languages go into one submenu and the rest into a second one, which
                 // keeps each dropdown shorter.
-                if (iLoop < (25))
+                if (iLoop < 25)
                 {
                     tsmLanguage2.DropDownItems.Add(tmp);
                 }

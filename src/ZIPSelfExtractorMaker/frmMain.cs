@@ -64,14 +64,14 @@ namespace ZIPSelfExtractorMaker
         private void frmMain_Load(object sender, EventArgs e)
         {
             this.lstMain.Items.Clear();
-            var indexInput = this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuInput"));
+            this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuInput"));
             this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuPassword"));
             this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuDesign"));
             this.lstMain.Items.Add(Localizer.GetLocalizedString("Execute Command"));
-            var indexUnzipDirectory = this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuUnzipDirectory"));
-            var indexShortcuts = this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuShortcuts"));
-            var indexLanguages = this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuLocalization"));
-            var indexFinish = this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuFinishNew"));
+            this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuUnzipDirectory"));
+            this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuShortcuts"));
+            this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuLocalization"));
+            this.lstMain.Items.Add(Localizer.GetLocalizedString("MnuFinishNew"));
 
             // Resetting the step and rebuilding every page makes File > New, File > Open and
             // "create new" after Finish all start from an empty wizard.
@@ -389,11 +389,9 @@ namespace ZIPSelfExtractorMaker
             {
                OutputFilepath = sfd.FileName;
 
-               bool BuildOk = PackageBuilder.BuildPackage(sfd.FileName);
-
                // The finish page is added directly here because UpdatePanels reaches this method
                // without adding a page of its own. A failed build steps back as a cancel does.
-               if (BuildOk)
+               if (PackageBuilder.BuildPackage(sfd.FileName))
                {
                   this.FMain.Controls.Add(this.ucFinish);
                   return;

@@ -21,27 +21,27 @@ namespace ZIPSelfExtractorMaker
 
             // Each OS entry is a command string plus a localized note. Its position in cbOS is its
             // only key, so reordering these lines changes which index means which OS.
-            int ind = cbOS.Items.Add(StringResources.GetString(20909) + Localizer.GetLocalizedString(StringResources.GetString(19514)));
+            cbOS.Items.Add(StringResources.GetString(20909) + Localizer.GetLocalizedString(StringResources.GetString(19514)));
             
-            int ind2 = cbOS.Items.Add(StringResources.GetString(20930) + Localizer.GetLocalizedString(StringResources.GetString(3485)));
+            cbOS.Items.Add(StringResources.GetString(20930) + Localizer.GetLocalizedString(StringResources.GetString(3485)));
 
-            int ind3 = cbOS.Items.Add(StringResources.GetString(20955) + Localizer.GetLocalizedString(StringResources.GetString(18968)));
+            cbOS.Items.Add(StringResources.GetString(20955) + Localizer.GetLocalizedString(StringResources.GetString(18968)));
 
-            int ind4 = cbOS.Items.Add(StringResources.GetString(20972) + Localizer.GetLocalizedString(StringResources.GetString(17217)));
+            cbOS.Items.Add(StringResources.GetString(20972) + Localizer.GetLocalizedString(StringResources.GetString(17217)));
 
-            int ind5 = cbOS.Items.Add(StringResources.GetString(20995) + Localizer.GetLocalizedString(StringResources.GetString(17530)));
+            cbOS.Items.Add(StringResources.GetString(20995) + Localizer.GetLocalizedString(StringResources.GetString(17530)));
             cbOS.Items.Add(StringResources.GetString(21030) + Localizer.GetLocalizedString(StringResources.GetString(17577)));
-            int ind6 = cbOS.Items.Add(StringResources.GetString(21075) + Localizer.GetLocalizedString(StringResources.GetString(17618)));
-            int ind7 = cbOS.Items.Add(StringResources.GetString(21116) + Localizer.GetLocalizedString(StringResources.GetString(18573)));
-            int ind8 = cbOS.Items.Add(StringResources.GetString(21149) + Localizer.GetLocalizedString(StringResources.GetString(18618)));
-            int ind9 = cbOS.Items.Add(StringResources.GetString(21178) + Localizer.GetLocalizedString(StringResources.GetString(18641)));
-            int ind10 = cbOS.Items.Add(StringResources.GetString(21209) + Localizer.GetLocalizedString(StringResources.GetString(18666)));
-            int ind11 = cbOS.Items.Add(StringResources.GetString(21232) + Localizer.GetLocalizedString(StringResources.GetString(18683)));
-            int ind12 = cbOS.Items.Add(StringResources.GetString(21261) + Localizer.GetLocalizedString(StringResources.GetString(18875)));
+            cbOS.Items.Add(StringResources.GetString(21075) + Localizer.GetLocalizedString(StringResources.GetString(17618)));
+            cbOS.Items.Add(StringResources.GetString(21116) + Localizer.GetLocalizedString(StringResources.GetString(18573)));
+            cbOS.Items.Add(StringResources.GetString(21149) + Localizer.GetLocalizedString(StringResources.GetString(18618)));
+            cbOS.Items.Add(StringResources.GetString(21178) + Localizer.GetLocalizedString(StringResources.GetString(18641)));
+            cbOS.Items.Add(StringResources.GetString(21209) + Localizer.GetLocalizedString(StringResources.GetString(18666)));
+            cbOS.Items.Add(StringResources.GetString(21232) + Localizer.GetLocalizedString(StringResources.GetString(18683)));
+            cbOS.Items.Add(StringResources.GetString(21261) + Localizer.GetLocalizedString(StringResources.GetString(18875)));
             cbOS.Items.Add(StringResources.GetString(21294) + Localizer.GetLocalizedString(StringResources.GetString(18902)));
             cbOS.Items.Add(StringResources.GetString(21319) + Localizer.GetLocalizedString(StringResources.GetString(18919)));
             cbOS.Items.Add(StringResources.GetString(21346) + Localizer.GetLocalizedString(StringResources.GetString(18940)));
-            int ind13 = cbOS.Items.Add(StringResources.GetString(21369) + Localizer.GetLocalizedString(StringResources.GetString(18955)));
+            cbOS.Items.Add(StringResources.GetString(21369) + Localizer.GetLocalizedString(StringResources.GetString(18955)));
 
             // cbOS is a DropDownList, so selecting the first entry here keeps the copy handler
             // from ever seeing no selection.

@@ -12,14 +12,14 @@ namespace ZIPSelfExtractorMaker
 		public ucLocalization()
 		{
 			this.InitializeComponent();
-			int index = this.lstLang.Items.Add("Default (Original language)");
+			this.lstLang.Items.Add("Default (Original language)");
 			this.cmbLanguage.Items.Clear();
 			this.cmbLangCode.Items.Clear();
 			CultureInfo[] arrCultureInfo = CultureInfo.GetCultures(CultureTypes.AllCultures);
 			for (int i = 0; i < arrCultureInfo.Length; i++)
 			{
-				var index1 = this.cmbLangCode.Items.Add(arrCultureInfo[i].Name);
-				var index2 = this.cmbLanguage.Items.Add(arrCultureInfo[i].DisplayName);
+				this.cmbLangCode.Items.Add(arrCultureInfo[i].Name);
+				this.cmbLanguage.Items.Add(arrCultureInfo[i].DisplayName);
 			}
 		}
 		private void btnRemove_Click(object sender, EventArgs e)
@@ -70,7 +70,7 @@ namespace ZIPSelfExtractorMaker
 					return;
 				}
 			}
-			var index = this.lstLang.Items.Add(item);
+			this.lstLang.Items.Add(item);
 			frmMain.Instance.lstDesign.Add(new ucDesign());
 			frmMain.Instance.lstExecuteCommand.Add(new ucExecuteCommand());
 			frmMain.Instance.lstShortcuts.Add(new ucShortcuts());
