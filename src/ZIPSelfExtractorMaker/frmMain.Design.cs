@@ -49,7 +49,7 @@ namespace ZIPSelfExtractorMaker
             this.tsmLanguage1 = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmLanguage2 = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmLanguage3 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripSplitButton1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.helpWebSiteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.reportAnIssueToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.videoTutorialsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -112,7 +112,7 @@ namespace ZIPSelfExtractorMaker
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmFile,
             this.tsmLanguage1,
-            this.toolStripSplitButton1});
+            this.tsmHelp});
             resources.ApplyResources(this.menuStrip1, "menuStrip1");
             this.menuStrip1.Name = "menuStrip1";
             // 
@@ -178,9 +178,9 @@ namespace ZIPSelfExtractorMaker
             this.tsmLanguage3.Name = "tsmLanguage3";
             resources.ApplyResources(this.tsmLanguage3, "tsmLanguage3");
             // 
-            // toolStripSplitButton1
+            // tsmHelp
             // 
-            this.toolStripSplitButton1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.helpWebSiteToolStripMenuItem,
             this.reportAnIssueToolStripMenuItem,
             this.videoTutorialsToolStripMenuItem,
@@ -191,8 +191,8 @@ namespace ZIPSelfExtractorMaker
             this.twitterToolStripMenuItem,
             this.websiteToolStripMenuItem,
             this.aboutToolStripMenuItem});
-            this.toolStripSplitButton1.Name = "toolStripSplitButton1";
-            resources.ApplyResources(this.toolStripSplitButton1, "toolStripSplitButton1");
+            this.tsmHelp.Name = "tsmHelp";
+            resources.ApplyResources(this.tsmHelp, "tsmHelp");
             // 
             // helpWebSiteToolStripMenuItem
             // 
@@ -296,7 +296,7 @@ namespace ZIPSelfExtractorMaker
         /// Either 0 or 1, set by UpdatePanels. It is the offset added to the indexes of the pages
         /// that follow the optional file step.
         /// </summary>
-        private int TotalFiles;
+        private int FileStepOffset;
         private FlowLayoutPanel FMain;
         /// <summary>
         /// Set only while a test run of the output is under way. btnFinish_Click checks it to
@@ -316,7 +316,7 @@ namespace ZIPSelfExtractorMaker
         /// Set for the duration of ChangeLanguage.
         /// </summary>
         private bool IsChangingLanguage;
-        private ToolStripMenuItem toolStripSplitButton1;
+        private ToolStripMenuItem tsmHelp;
         private ToolStripMenuItem helpWebSiteToolStripMenuItem;
         private ToolStripMenuItem reportAnIssueToolStripMenuItem;
         private ToolStripMenuItem videoTutorialsToolStripMenuItem;

@@ -31,7 +31,7 @@ namespace ZIPSelfExtractorMaker
         /// Index of the current wizard step in lstMain. Steps 0 and 1 mean different pages
         /// depending on whether the file step has been inserted at index 1.
         /// </summary>
-        int isOption1 = 0;
+        int CurrentStep = 0;
 
         public frmMain()
         {
@@ -75,7 +75,7 @@ namespace ZIPSelfExtractorMaker
 
             // Resetting the step and rebuilding every page makes File > New, File > Open and
             // "create new" after Finish all start from an empty wizard.
-            this.isOption1 = 0;
+            this.CurrentStep = 0;
 
             this.ucInput = new ucInput();
             this.ucDesign = new ucDesign();
@@ -126,70 +126,70 @@ namespace ZIPSelfExtractorMaker
                 {
                     FMain.Controls.RemoveAt(0);
                 }
-                this.lstMain.SelectedIndex = this.isOption1;
+                this.lstMain.SelectedIndex = this.CurrentStep;
                 btnFinish.Enabled = false;
                 btnPrev.Enabled = true;
                 btnNext.Enabled = true;
-                if (this.isOption1 == this.lstMain.Items.Count - 1)
+                if (this.CurrentStep == this.lstMain.Items.Count - 1)
                 {
                     btnFinish.Enabled = true;
                     btnNext.Enabled = false;
                 }
-                // TotalFiles is 1 when the file step sits at index 1, which moves every later page
-                // down by one. With the file step, password is at index 2; without it, password is
-                // at index 1.
+                // FileStepOffset is 1 when the file step sits at index 1, which moves every later
+                // page down by one. With the file step, password is at index 2; without it,
+                // password is at index 1.
                 if (this.lstMain.Items[1].ToString() == Localizer.GetLocalizedString("MnuFile"))
                 {
-                    this.TotalFiles = 1;
+                    this.FileStepOffset = 1;
                 }
                 else
                 {
-                    this.TotalFiles = 0;
+                    this.FileStepOffset = 0;
                 }
 
-                if (this.isOption1 == 0)
+                if (this.CurrentStep == 0)
                 {
                     this.FMain.Controls.Add(this.ucInput);
                     this.btnPrev.Enabled = false;
                 }
-                else if (this.isOption1 == 1 && this.TotalFiles == 1)
+                else if (this.CurrentStep == 1 && this.FileStepOffset == 1)
                 {
                     this.FMain.Controls.Add(this.ucFilesFolders);
                 }
-                else if (this.isOption1 == 1 + this.TotalFiles)
+                else if (this.CurrentStep == 1 + this.FileStepOffset)
                 {
                     this.FMain.Controls.Add(this.ucPassword);
                 }
-                else if (this.isOption1 == 2 + this.TotalFiles)
+                else if (this.CurrentStep == 2 + this.FileStepOffset)
                 {
                     this.FMain.Controls.Add(this.ucDesign);
                 }
-                else if (this.isOption1 == 3 + this.TotalFiles)
+                else if (this.CurrentStep == 3 + this.FileStepOffset)
                 {
                     this.FMain.Controls.Add(this.ucExecuteCommand);
                 }
-                else if (this.isOption1 == 4 + this.TotalFiles)
+                else if (this.CurrentStep == 4 + this.FileStepOffset)
                 {
                     this.FMain.Controls.Add(this.ucUnzipDirectory);
                 }
-                else if (this.isOption1 == 5 + this.TotalFiles)
+                else if (this.CurrentStep == 5 + this.FileStepOffset)
                 {
                     this.FMain.Controls.Add(this.ucShortcuts);
                 }
-                else if (this.isOption1 == 6 + this.TotalFiles)
+                else if (this.CurrentStep == 6 + this.FileStepOffset)
                 {
                     this.FMain.Controls.Add(this.ucLocalization);
                 }
-                else if (this.lstMain.Items[isOption1].ToString() == Localizer.GetLocalizedString("MnuFinishNew"))
+                else if (this.lstMain.Items[CurrentStep].ToString() == Localizer.GetLocalizedString("MnuFinishNew"))
                 {
-                    btnSaveForm();
+                    SavePackage();
                 }
                 else
                 {
                     // Steps after the fixed pages are mapped onto the per-item page lists in
-                    // groups of three. For example, with StepCount 8 and isOption1 10, iTotal is
+                    // groups of three. For example, with StepCount 8 and CurrentStep 10, iTotal is
                     // 3, iPosition is 1 and iType is 0.
-                    int iTotal = this.isOption1 - this.StepCount + 1;
+                    int iTotal = this.CurrentStep - this.StepCount + 1;
                     int iPosition = iTotal / 3;
                     int iType = iTotal % 3;
                     if (iType == 0)
@@ -204,7 +204,7 @@ namespace ZIPSelfExtractorMaker
                     {
                         FMain.Controls.Add(lstShortcuts[iPosition]);
 
-                        if (isOption1 == lstMain.Items.Count - 1)
+                        if (CurrentStep == lstMain.Items.Count - 1)
                         {
                             btnFinish.Enabled = true;
                             btnNext.Enabled = false;
@@ -237,11 +237,11 @@ namespace ZIPSelfExtractorMaker
                 return;
             }
 
-            this.isOption1 = this.isOption1 - 1;
+            this.CurrentStep = this.CurrentStep - 1;
 
-            if (this.isOption1 < 0)
+            if (this.CurrentStep < 0)
             {
-                this.isOption1 = 0;
+                this.CurrentStep = 0;
             }
 
             this.UpdatePanels();
@@ -253,7 +253,7 @@ namespace ZIPSelfExtractorMaker
         /// </summary>
         private bool validSteps()
         {
-            if (this.isOption1 == 0)
+            if (this.CurrentStep == 0)
             {
                 if (this.ucInput.rdOpenProject.Checked == true)
                 {
@@ -274,7 +274,7 @@ namespace ZIPSelfExtractorMaker
                     }
                 }                
             }
-            else if (this.isOption1 == 1 + this.TotalFiles)
+            else if (this.CurrentStep == 1 + this.FileStepOffset)
             {
                 if (this.ucPassword.chkAskForPassword.Checked == true)
                 {
@@ -285,10 +285,10 @@ namespace ZIPSelfExtractorMaker
                     }
                 }
             }
-            else if (this.isOption1 == 1 && this.TotalFiles == 1)
+            else if (this.CurrentStep == 1 && this.FileStepOffset == 1)
             {
-                // Both conditions must hold: with TotalFiles 0, step 1 is the password page and is
-                // handled by the branch above.
+                // Both conditions must hold: with FileStepOffset 0, step 1 is the password page
+                // and is handled by the branch above.
                 if (this.ucFilesFolders.dgFiles.Rows.Count == 0)
                 {
                     ProductInfo.ShowAPIMessage("Files or Folders are Required.");
@@ -310,7 +310,7 @@ namespace ZIPSelfExtractorMaker
             }
 
             // Leaving the Input page with "open project" opens that project as File > Open does.
-            if (this.isOption1 == 0 && this.ucInput.rdOpenProject.Checked == true)
+            if (this.CurrentStep == 0 && this.ucInput.rdOpenProject.Checked == true)
             {
                 OpenProject(this.ucInput.txtProject.Text);
                 return;
@@ -318,9 +318,9 @@ namespace ZIPSelfExtractorMaker
 
             // The file step is added or removed only when leaving step 0, so the radio buttons on
             // ucInput decide whether the file page appears.
-            this.isOption1 = this.isOption1 + 1;
+            this.CurrentStep = this.CurrentStep + 1;
 
-            if (this.isOption1 == 1)
+            if (this.CurrentStep == 1)
             {
                 if (this.lstMain.Items[1].ToString() != Localizer.GetLocalizedString("MnuFile"))
                 {
@@ -343,9 +343,9 @@ namespace ZIPSelfExtractorMaker
             }
 
             // Keeps the index within the list when Next is pressed on the last step.
-            if (this.isOption1 >= this.lstMain.Items.Count)
+            if (this.CurrentStep >= this.lstMain.Items.Count)
             {
-                this.isOption1 -= 1;
+                this.CurrentStep -= 1;
             }
 
             this.UpdatePanels();
@@ -366,12 +366,12 @@ namespace ZIPSelfExtractorMaker
             if (validSteps() == false)
             {
                 this.IsSelecting = true;
-                this.lstMain.SelectedIndex = this.isOption1;
+                this.lstMain.SelectedIndex = this.CurrentStep;
                 this.IsSelecting = false;
                 return;
             }
 
-            this.isOption1 = lstMain.SelectedIndex;
+            this.CurrentStep = lstMain.SelectedIndex;
             this.UpdatePanels();
         }
 
@@ -379,7 +379,7 @@ namespace ZIPSelfExtractorMaker
         /// The package is built when the user reaches the finish step, not when Finish is pressed.
         /// If the save dialog is cancelled or the build fails, the wizard steps back one.
         /// </summary>
-        private void btnSaveForm()
+        private void SavePackage()
         {
 
             SaveFileDialog sfd = new SaveFileDialog();
@@ -398,7 +398,7 @@ namespace ZIPSelfExtractorMaker
                }
             }
 
-            this.isOption1 = this.isOption1 - 1;
+            this.CurrentStep = this.CurrentStep - 1;
             this.UpdatePanels();
         }
 
