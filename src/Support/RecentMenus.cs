@@ -50,25 +50,25 @@ namespace Support
         {
             string[] fnames = ZIPSelfExtractorMaker.Properties.Settings.Default.AddFilesRecent.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
 
-            List<string> nll = RecentMenus.ToStringList(fnames);
+            List<string> recent = RecentMenus.ToStringList(fnames);
 
-            if (nll.IndexOf(sFname) >= 0)
+            if (recent.IndexOf(sFname) >= 0)
             {
                 //  Remove item from list if it exists. Add at start of list.
-                nll.RemoveAt(nll.IndexOf(sFname));
+                recent.RemoveAt(recent.IndexOf(sFname));
             }
 
-            nll.Insert(0, sFname);
+            recent.Insert(0, sFname);
 
             //  Populate the recently used files in the list.
             ZIPSelfExtractorMaker.frmMain.Instance.ucFilesFolders.tsdbAddFile.DropDownItems.Clear();
             string strfiles = "";
 
             int i = 0;
-            while ((i < nll.Count) && (i <= 12))
+            while ((i < recent.Count) && (i <= 12))
             {
-                ZIPSelfExtractorMaker.frmMain.Instance.ucFilesFolders.tsdbAddFile.DropDownItems.Add(nll[i]);
-                strfiles += nll[i] + "|";
+                ZIPSelfExtractorMaker.frmMain.Instance.ucFilesFolders.tsdbAddFile.DropDownItems.Add(recent[i]);
+                strfiles += recent[i] + "|";
                 i++;
             }
 
@@ -80,25 +80,25 @@ namespace Support
         {
             string[] fnames = ZIPSelfExtractorMaker.Properties.Settings.Default.ImportListRecent.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
 
-            List<string> nll = RecentMenus.ToStringList(fnames);
+            List<string> recent = RecentMenus.ToStringList(fnames);
 
-            if (nll.IndexOf(sFname) >= 0)
+            if (recent.IndexOf(sFname) >= 0)
             {
                 //  Remove item from list if it exists. Add at start of list.
-                nll.RemoveAt(nll.IndexOf(sFname));
+                recent.RemoveAt(recent.IndexOf(sFname));
             }
 
-            nll.Insert(0, sFname);
+            recent.Insert(0, sFname);
 
             //  Populate the recently used import lists in the list.
             ZIPSelfExtractorMaker.frmMain.Instance.ucFilesFolders.tsdbImportList.DropDownItems.Clear();
             string strfiles = "";
 
             int i = 0;
-            while ((i < nll.Count) && (i <= 12))
+            while ((i < recent.Count) && (i <= 12))
             {
-                ZIPSelfExtractorMaker.frmMain.Instance.ucFilesFolders.tsdbImportList.DropDownItems.Add(nll[i]);
-                strfiles += nll[i] + "|";
+                ZIPSelfExtractorMaker.frmMain.Instance.ucFilesFolders.tsdbImportList.DropDownItems.Add(recent[i]);
+                strfiles += recent[i] + "|";
                 i++;
             }
 
@@ -110,25 +110,25 @@ namespace Support
         {
             string[] fnames = ZIPSelfExtractorMaker.Properties.Settings.Default.AddFolderRecent.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
 
-            List<string> nll = RecentMenus.ToStringList(fnames);
+            List<string> recent = RecentMenus.ToStringList(fnames);
 
-            if (nll.IndexOf(sFname) >= 0)
+            if (recent.IndexOf(sFname) >= 0)
             {
                 //  Remove item from list if it exists. Add at start of list.
-                nll.RemoveAt(nll.IndexOf(sFname));
+                recent.RemoveAt(recent.IndexOf(sFname));
             }
 
-            nll.Insert(0, sFname);
+            recent.Insert(0, sFname);
 
             //  Populate the recently used Folder in the list.
             ZIPSelfExtractorMaker.frmMain.Instance.ucFilesFolders.tsdbAddFolder.DropDownItems.Clear();
             string strfiles = "";
 
             int i = 0;
-            while ((i < nll.Count) && (i <= 12))
+            while ((i < recent.Count) && (i <= 12))
             {
-                ZIPSelfExtractorMaker.frmMain.Instance.ucFilesFolders.tsdbAddFolder.DropDownItems.Add(nll[i]);
-                strfiles += nll[i] + "|";
+                ZIPSelfExtractorMaker.frmMain.Instance.ucFilesFolders.tsdbAddFolder.DropDownItems.Add(recent[i]);
+                strfiles += recent[i] + "|";
                 i++;
             }
 
@@ -137,14 +137,14 @@ namespace Support
         }
 
 
-        public static List<string> ToStringList(string[] j)
+        public static List<string> ToStringList(string[] items)
         {
-            List<string> rt = new List<string>();
-            for (int i = 0; i < j.Length; i++)
+            List<string> list = new List<string>();
+            for (int i = 0; i < items.Length; i++)
             {
-                rt.Add(j[i]);
+                list.Add(items[i]);
             }
-            return rt;
+            return list;
         }
     }
 }
