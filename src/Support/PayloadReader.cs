@@ -75,10 +75,7 @@ namespace Support
             return null;
         }
 
-        internal static byte[] ReadDecrypted
-            (
-            Stream stream
-            )
+        internal static byte[] ReadDecrypted(Stream stream)
         {
             byte[] buffer;
             lock (syncRoot)
@@ -92,11 +89,7 @@ namespace Support
         {
             try
             {
-                return
-                    ReadDecrypted
-                    (
-                        stream
-                    );
+                return ReadDecrypted(stream);
             }
             catch
             {
@@ -106,29 +99,29 @@ namespace Support
 
         internal static byte[] ReadPayload(long tag, object obj)
         {
-            System.IO.Stream stream_reader = obj as System.IO.Stream;
-            Stream stream = stream_reader;
+            System.IO.Stream source = obj as System.IO.Stream;
+            Stream stream = source;
             MemoryStream outBytes = null;
 
             int i;
 
             for (i = 1; i < 4; i++)
             {
-                stream_reader.ReadByte();
+                source.ReadByte();
             }
 
-            ushort flags = (ushort)stream_reader.ReadByte();
+            ushort flags = (ushort)source.ReadByte();
             flags = (ushort)(~flags);
             if ((flags & 2) != 0)
             {
                 DESCryptoServiceProvider des = new DESCryptoServiceProvider();
                 byte[] iv = new byte[8];
-                int readBytesCount = stream_reader.Read(iv, 0, 8);
+                source.Read(iv, 0, 8);
 
                 des.IV = iv;
 
                 byte[] key = new byte[8];
-                readBytesCount = stream_reader.Read(key, 0, 8);
+                source.Read(key, 0, 8);
 
                 bool keyIsEmpty = true;
 
@@ -150,9 +143,9 @@ namespace Support
 
                 if (PayloadReader.decryptedStream == null)
                 {
-                    if (PayloadReader.decryptedCapacity == 2147483647)
+                    if (PayloadReader.decryptedCapacity == int.MaxValue)
                     {
-                        PayloadReader.decryptedStream.Capacity = (int)stream_reader.Length;
+                        PayloadReader.decryptedStream.Capacity = (int)source.Length;
                     }
                     else
                     {
@@ -172,17 +165,17 @@ namespace Support
                     byte[] outputBlock = new byte[cryptoTransform.OutputBlockSize];
                     byte[] inputBlock = new byte[cryptoTransform.InputBlockSize];
 
-                    long position = stream_reader.Position;
-                    while (position + (long)inputBlockSize < stream_reader.Length)
+                    long position = source.Position;
+                    while (position + inputBlockSize < source.Length)
                     {
-                        readBytesCount = stream_reader.Read(inputBlock, 0, inputBlockSize);
+                        source.Read(inputBlock, 0, inputBlockSize);
                         int written = cryptoTransform.TransformBlock(inputBlock, 0, inputBlockSize, outputBlock, 0);
                         PayloadReader.decryptedStream.Write(outputBlock, 0, written);
-                        position += (long)inputBlockSize;
+                        position += inputBlockSize;
                     }
-                    readBytesCount = stream_reader.Read(inputBlock, 0, (int)(stream_reader.Length - position));
+                    source.Read(inputBlock, 0, (int)(source.Length - position));
 
-                    byte[] finalBlock = cryptoTransform.TransformFinalBlock(inputBlock, 0, (int)(stream_reader.Length - position));
+                    byte[] finalBlock = cryptoTransform.TransformFinalBlock(inputBlock, 0, (int)(source.Length - position));
                     PayloadReader.decryptedStream.Write(finalBlock, 0, finalBlock.Length);
 
 
@@ -196,7 +189,7 @@ namespace Support
             {
                 if (PayloadReader.inflatedStream == null)
                 {
-                    if (PayloadReader.inflatedCapacity == -2147483648)
+                    if (PayloadReader.inflatedCapacity == int.MinValue)
                     {
                         PayloadReader.inflatedStream.Capacity = (int)stream.Length * 2;
                     }
@@ -229,8 +222,8 @@ namespace Support
             {
                 return outBytes.ToArray();
             }
-            byte[] remaining = new byte[stream_reader.Length - stream_reader.Position];
-            int readBytesCount2 = stream_reader.Read(remaining, 0, remaining.Length);
+            byte[] remaining = new byte[source.Length - source.Position];
+            source.Read(remaining, 0, remaining.Length);
 
             return remaining;
         }
